@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Sound manager.
+/// </summary>
+public class SoundManager : MonoBehaviour {
+
+	private static SoundManager instance = null;
+
+	/// <summary>
+	/// Gets the instance.
+	/// </summary>
+	/// <value>The instance.</value>
+	public static SoundManager Instance { get { return instance; } }
+
+	/// <summary>
+	/// Awake this instance.
+	/// </summary>
+	void Awake () {
+		// Both branches call DontDestroyOnLoad. Only the first object becomes the instance; later
+		// copies are kept alive too and are not destroyed.
+		if (instance != null && instance != this) {
+			DontDestroyOnLoad (this.gameObject);
+		} else {
+			instance = this;
+			DontDestroyOnLoad (this.gameObject);
+		}
+	}
+
+	/// <summary>
+	/// Update this instance.
+	/// </summary>
+	void Update () {
+	
+	}
+}
