@@ -1,5 +1,5 @@
 using UnityEngine;
-using CarControl;
+using static CarControl;
 using LitJson;
 
 /// <summary>

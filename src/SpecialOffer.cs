@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityAdsExample;
+using static UnityAdsExample;
 
 /// <summary>
 /// Offer button handlers; sure plays a rewarded ad and stores reward id 99 plus a saved flag.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GUI_Menu;
 
 /// <summary>
 /// Ad-rewarded prize wheel. One spin is followed by a ten-minute cooldown saved across sessions.

@@ -1,0 +1,6 @@
+public enum GameState
+{
+	WAITING,
+	PLAY,
+	GAMEOVER
+}
