@@ -16,7 +16,7 @@ public static class GameHost
 	{
 		Engine.Reset();
 		Scenes.Install();
-		Engine.LoadScene(scene);
+		if (scene >= 0) Engine.LoadScene(scene);
 	}
 
 	/// <summary>Runs one command line; returns false on quit. An error is printed and the program goes on.</summary>

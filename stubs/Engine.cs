@@ -57,6 +57,14 @@ namespace UnityEngine
 			objects.Add(go);
 		}
 
+		/// <summary>Runs build with the life cycle held, as while a scene loads.</summary>
+		public static void Hold(Action build)
+		{
+			holdWake++;
+			try { build(); }
+			finally { holdWake--; }
+		}
+
 		/// <summary>Takes an object tree out of the scene, as a prefab that Instantiate copies.</summary>
 		public static void MakePrefab(GameObject go)
 		{

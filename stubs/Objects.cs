@@ -243,7 +243,7 @@ namespace UnityEngine
 			for (Type t = src.GetType(); t != null && t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || f.IsInitOnly) continue;
+					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly) continue;
 					bool engineField = f.DeclaringType.Assembly == typeof(Object).Assembly;
 					if (!engineField && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 					if (t == typeof(Transform)) continue;

@@ -1,0 +1,151 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuJobs
+{
+	[Fact]
+	public void J1_LoadingLoadsMapsAndCarsThenOpensTheMenu()
+	{
+		using Play p = new Play(0);
+		p.Run("wait 1");
+		Assert.StartsWith("Loading car", Play.Text("Loading/loadingStatus"));
+		p.Run("wait 3");
+		Assert.Equal(1, Engine.CurrentScene);
+		Assert.Equal(16, LoadMapHelper.cars.Length);
+	}
+
+	[Fact]
+	public void J3_FirstRunSetsDefaultsAndShowsMissionOne()
+	{
+		using Play p = new Play(1);
+		p.Run("frames 2");
+		Assert.Equal(1, PlayerPrefs.GetInt("0000000x33"));
+		Assert.Equal(1, PlayerPrefs.GetInt("MAXMISSION"));
+		Assert.Equal("MISSION 1:", Play.Text("Menu/MissionLabelNum"));
+		Assert.Equal("Drive 30 seconds without accident", Play.Text("Menu/MissionDescriptionLabel"));
+		Assert.Equal("LEVEL 1", Play.Text("Menu/levelLabel"));
+		Assert.Equal("1500", Play.Text("Top/numberGold"));
+	}
+
+	[Fact]
+	public void J4_NextCarShowsThatCarAndItsPriceAndTheSlidersFollow()
+	{
+		using Play p = Play.Menu();
+		p.Run("call GUI_Menu.NextCarBtn", "frames 120");
+		Assert.Equal(1, Play.Get<GUI_Menu>("Menu").NumberCarChoose);
+		Assert.Equal("1500", Play.Text("Menu/priceLabel"));
+		Assert.Equal(0.5f, Play.Get<UISlider>("Menu/SpeedSliderMax").value, 2);
+		Assert.Equal(0.2f, Play.Get<UISlider>("Menu/SpeedSliderView").value, 2);
+	}
+
+	[Fact]
+	public void J5_UpgradeSpeedTakes300GoldAndShowsOldAndNew()
+	{
+		using Play p = Play.Menu(1000);
+		p.Run("call GUI_Menu.UpdateSpeed", "frames 1");
+		Assert.Equal(700, Play.Gold);
+		PopupUpgrade popup = Play.Get<PopupUpgrade>("PopupUpgrade");
+		Assert.Equal(2, popup.oldSpeed);
+		Assert.Equal(3, popup.newSpeed);
+		Assert.Equal("3", Play.Text("PopupUpgrade/newSpeedLabel"));
+		Assert.Equal(0.3f, PlayerPrefs.GetFloat("0speed"), 3);
+	}
+
+	[Fact]
+	public void J5_UpgradeWithoutGoldOpensNotEnoughGold()
+	{
+		using Play p = Play.Menu(100);
+		p.Run("call GUI_Menu.UpdatePower");
+		Assert.True(Play.Active("Menu/notEnoughtGold"));
+		Assert.Equal(100, Play.Gold);
+	}
+
+	[Fact]
+	public void J6_BuyingACarTakesItsPriceAndOwnsIt()
+	{
+		using Play p = Play.Menu(2000);
+		p.Run("call GUI_Menu.NextCarBtn", "call Shops.buyOnclick", "call Shops.confirmOk");
+		Assert.Equal(500, Play.Gold);
+		Assert.Equal("0,1,", PlayerPrefs.GetString("CARHAVE"));
+		Assert.Equal("GET NEW CAR !", Play.Text("Menu/successTitle"));
+		Assert.Equal(1, PlayerPrefs.GetInt("LASTCAR"));
+	}
+
+	[Fact]
+	public void J6_BuyingWithTooLittleGoldOpensTheNotEnoughPopup()
+	{
+		using Play p = Play.Menu(100);
+		p.Run("call GUI_Menu.NextCarBtn", "call Shops.confirmOk");
+		Assert.True(Play.Active("Menu/notEnoughtPopup"));
+		Assert.Equal("0,", PlayerPrefs.GetString("CARHAVE"));
+	}
+
+	[Fact]
+	public void J7_PointPacksTradeGoldAndStorePacksStayUnpaid()
+	{
+		using Play p = Play.Menu(1000);
+		p.Run("call Shops.buyPoint_one", "call Shops.buyItemIAP_one", "call Shops.buyItemIAP_six");
+		Assert.Equal(500, Play.Gold);
+		Assert.Equal(1000, PlayerPrefs.GetInt("000000x79"));
+		Assert.Equal("Failed", PlayerPrefEncryption.GetString("0000000x31"));
+	}
+
+	[Fact]
+	public void J8_FreeModeThenPlayLoadsTheRace()
+	{
+		using Play p = Play.Menu();
+		p.Run("call GUI_Menu.BikeBtn", "call GUI_Menu.NextToModeBtn", "call GUI_Menu.FreeModeChooseBtn", "frames 1");
+		Assert.Equal("classic", PlayerPrefs.GetString("000000x13"));
+		Assert.Equal("----", Play.Text("Menu/HightScoreLabelMode"));
+		p.Run("call GUI_Menu.NextToMap4", "wait 0.5");
+		Assert.Equal(2, Engine.CurrentScene);
+	}
+
+	[Fact]
+	public void J8_ALockedMissionFadesPlay()
+	{
+		using Play p = Play.Menu();
+		p.Run("call GUI_Menu.ChoosePointLevel Menu/5");
+		Assert.Equal(5, PlayerPrefs.GetInt("CHOSEMISSION"));
+		Assert.False(Play.Get<BoxCollider>("Menu/PlayBTNCollider").enabled);
+		p.Run("call GUI_Menu.ChoosePointLevel Menu/1");
+		Assert.True(Play.Get<BoxCollider>("Menu/PlayBTNCollider").enabled);
+	}
+
+	[Fact]
+	public void J9_ClosingAWindowPlaysTheTweenBackThenHides()
+	{
+		using Play p = Play.Menu();
+		p.Run("call GUI_Menu.ShowSettingWindow", "call GUI_Menu.CloseSettingWindow", "frames 2");
+		Assert.True(Play.Active("SettingWindow"));
+		p.Run("wait 1.1");
+		Assert.False(Play.Active("SettingWindow"));
+	}
+
+	[Fact]
+	public void J12_SpecialOfferAdGives500GoldOnce()
+	{
+		using Play p = Play.Menu(0);
+		p.Run("open SpecialOffer", "call SpecialOffer.sure", "frames 3");
+		Assert.Equal(500, Play.Gold);
+		Assert.False(Play.Active("SpecialOffer"));
+		Assert.Equal(1, PlayerPrefs.GetInt("000000x77"));
+	}
+
+	[Fact]
+	public void J16_ToggleLanguageRelabelsFromLang()
+	{
+		using Play p = Play.Menu();
+		p.Run("open SettingWindow", "call SettingWindow.toggleLanguage", "frames 1");
+		Assert.Equal(0, PlayerPrefs.GetInt("0000000x33"));
+		Assert.Equal("CÀI ĐẶT", Play.Text("Lang/setting/title"));
+	}
+
+	[Fact]
+	public void J18_KeyRDeletesAllSavedValues()
+	{
+		using Play p = Play.Menu();
+		p.Run("key R");
+		Assert.False(PlayerPrefs.HasKey("CARHAVE"));
+	}
+}
