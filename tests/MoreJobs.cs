@@ -1,0 +1,129 @@
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class MoreJobs
+{
+	[Fact]
+	public void J2_PushThenGetRestoresTheSavedGold()
+	{
+		using SyncServer server = new SyncServer();
+		server.UseAsProxy();
+		using Play p = new Play(0);
+		PlayerPrefs.SetInt("0000000x34", 4321);
+		p.Run("call DataSync.callPushData");
+		for (int i = 0; i < 100 && Play.Text("DataSync/loadingStatus") == "Loading ..."; i++) { Thread.Sleep(20); Engine.Step(); }
+		Assert.Equal("Success !", Play.Text("DataSync/loadingStatus"));
+		PlayerPrefs.SetInt("0000000x34", 0);
+		p.Run("call DataSync.callGetData");
+		for (int i = 0; i < 100 && Play.Text("DataSync/loadingStatus") == "Loading ..."; i++) { Thread.Sleep(20); Engine.Step(); }
+		Assert.Equal(4321, Play.Gold);
+	}
+
+	[Fact]
+	public void J10_DailyGiftAdDoublesTheGift()
+	{
+		using Play p = Play.Menu(0);
+		p.Run("open DailyGift", "call DailyGift.watchAd", "frames 3");
+		Assert.Equal(400, Play.Gold);
+		Assert.False(Play.Active("DailyGift"));
+	}
+
+	[Fact]
+	public void J11_WheelSpinPaysAndStartsTheTenMinuteCoolDown()
+	{
+		using Play p = Play.Menu(0);
+		p.Run("open VQWindow", "frames 1", "call VongQuay.spin", "wait 12", "call VongQuay.getItemOnclick", "wait 1.1");
+		Assert.NotEqual("", PlayerPrefs.GetString("nextSpin"));
+		Assert.StartsWith("10:00", Play.Text("BtnVQ/timerLabel"));
+	}
+
+	[Fact]
+	public void J14_LevelUpRewardPaysOnce()
+	{
+		using Play p = Play.Menu(0);
+		p.Run("open LevelUpPopup", "call LevelUpPopup.getReward");
+		Assert.Equal(500, Play.Gold);
+		Assert.False(Play.Active("LevelUpPopup"));
+	}
+
+	[Fact]
+	public void J15_SellingPartsPays30Each()
+	{
+		using Play p = Play.Menu(0);
+		PlayerPrefs.SetInt("CARPART0", 12);
+		p.Run("open PartCarWindow", "call PartCarManager.onRequestSale 0", "call PartCarManager.onConfirmSale");
+		Assert.Equal(360, Play.Gold);
+		Assert.Equal("0/40", Play.Text("PartCarWindow/items0/partLabel"));
+	}
+
+	[Fact]
+	public void J17_SkippingTheTutorialGivesCarAndPaintZero()
+	{
+		using Play p = new Play(1);
+		p.Run("call NewTutorial.skip");
+		Assert.Equal("0,", PlayerPrefs.GetString("CARHAVE"));
+		Assert.Equal(1, PlayerPrefs.GetInt("FINISHTUT"));
+		Assert.False(Play.Active("Tutorial"));
+	}
+
+	[Fact]
+	public void J30_SmsPaymentAnswersUnpaid()
+	{
+		using Play p = Play.Menu();
+		p.Run("scene 2", "frames 1", "open SMSConfirm", "call SMSConfirm.YesBtnClick");
+		Assert.Equal("Failed", PlayerPrefEncryption.GetString("0000000x31"));
+		Assert.False(Play.Active("SMSConfirm"));
+	}
+
+	[Fact]
+	public void J37_PublicCallsAnswerFromTheirData()
+	{
+		using Play p = new Play(1);
+		Assert.Equal("Magnetic", new DataCupManager().GetCupData(11).name);
+		Assert.Null(new DataCupManager().GetCupData(99));
+		Assert.StartsWith("ADMOB_ANDROID_AD_UNIT_ID_", RanManager.getIDAndroid());
+	}
+}
+
+public class Rules
+{
+	[Fact]
+	public void EncryptedValuesStayApartFromPlainOnes()
+	{
+		using Play p = new Play(1);
+		PlayerPrefs.SetString("0000000x5", "plain");
+		PlayerPrefEncryption.SetString("0000000x5", "OFF");
+		Assert.Equal("plain", PlayerPrefs.GetString("0000000x5"));
+		Assert.Equal("OFF", PlayerPrefEncryption.GetString("0000000x5"));
+		PlayerPrefEncryption.SetString("000000x18", "7");
+		Assert.Equal(7, PlayerPrefEncryption.GetInt("000000x18"));
+		Assert.Equal(5, PlayerPrefEncryption.GetInt("missing", 5));
+	}
+
+	[Fact]
+	public void UpgradesStopAtTheCap()
+	{
+		using Play p = Play.Menu(100000);
+		for (int i = 0; i < 5; i++) p.Run("call GUI_Menu.UpdateBrake");
+		Assert.Equal(5f, CarListData.CAR_LIST.carList[0].brake);
+		Assert.False(Play.Get<BoxCollider>("Menu/UpdateBrakeSprite").enabled);
+	}
+
+	[Fact]
+	public void StorePackPaidByATestCreditsGold()
+	{
+		using Play p = Play.Menu(0);
+		Store.AppStore.PayNextPurchaseForTest();
+		p.Run("call Shops.buyItemIAP_two");
+		Assert.Equal(12000, Play.Gold);
+	}
+
+	[Fact]
+	public void DailyMissionProgressCompletesAtItsGoal()
+	{
+		using Play p = Play.Menu();
+		MissionsManager.ins.addADone("BUYPAINT", 1);
+		Assert.True(MissionsManager.ins.DAILYMISSION[0].IsDone);
+	}
+}
