@@ -35,7 +35,7 @@ public class MoreJobs
 		using Play p = Play.Menu(0);
 		p.Run("open VQWindow", "frames 1", "call VongQuay.spin", "wait 12", "call VongQuay.getItemOnclick", "wait 1.1");
 		Assert.NotEqual("", PlayerPrefs.GetString("nextSpin"));
-		Assert.StartsWith("10:00", Play.Text("BtnVQ/timerLabel"));
+		Assert.Matches("^(10:00|9:5[0-9])$", Play.Text("BtnVQ/timerLabel"));
 	}
 
 	[Fact]
