@@ -63,16 +63,20 @@ public static class GameHost
 		return Scenes.Find(path) ?? throw new ArgumentException("no object " + path);
 	}
 
-	/// <summary>Sends a handler to the scene's active component of that type, or calls a static method.</summary>
+	/// <summary>Sends a handler to the scene's active component of that type (or the one on PATH/Type), or calls a static method.</summary>
 	public static object Call(string target, params string[] args)
 	{
 		int dot = target.LastIndexOf('.');
-		string typeName = target.Substring(0, dot), method = target.Substring(dot + 1);
+		string typeName = target.Substring(0, dot), method = target.Substring(dot + 1), path = null;
+		int slash = typeName.LastIndexOf('/');
+		if (slash >= 0) { path = typeName.Substring(0, slash); typeName = typeName.Substring(slash + 1); }
 		Type type = typeof(GUI_Menu).Assembly.GetType(typeName) ?? throw new ArgumentException("no class " + typeName);
 		MethodInfo m = Engine.FindMethod(type, method, args.Length) ?? throw new ArgumentException("no method " + target + " with " + args.Length + " arguments");
 		object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
 		object receiver = null;
-		if (!m.IsStatic)
+		if (!m.IsStatic && path != null)
+			receiver = Object(path).GetComponent(type) ?? throw new ArgumentException("no " + typeName + " on " + path);
+		else if (!m.IsStatic)
 			receiver = Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
 				.FirstOrDefault(c => type.IsInstanceOfType(c) && c.enabled) ?? throw new ArgumentException("no active " + typeName);
 		object result = m.Invoke(receiver, values);
@@ -100,7 +104,7 @@ public static class GameHost
 		return value.ToString();
 	}
 
-	/// <summary>Prints the active labels, sprites, sliders and bars under a path, or in the whole scene.</summary>
+	/// <summary>Prints the active labels, sprites, sliders, bars and playing sounds under a path, or in the whole scene.</summary>
 	public static void Show(string path)
 	{
 		IEnumerable<GameObject> roots = path == null
@@ -112,6 +116,10 @@ public static class GameHost
 				string at = Scenes.Path(g.transform);
 				UILabel label = g.GetComponent<UILabel>();
 				if (label != null && label.enabled && label.text != "") Print(at + " label: " + label.text);
+				UnityEngine.UI.Text text = g.GetComponent<UnityEngine.UI.Text>();
+				if (text != null && text.text != "") Print(at + " text: " + text.text);
+				AudioSource audio = g.GetComponent<AudioSource>();
+				if (audio != null && audio.isPlaying && audio.clip != null) Print(at + " audio: " + audio.clip.name + " at volume " + audio.volume);
 				UISprite sprite = g.GetComponent<UISprite>();
 				if (sprite != null && sprite.enabled && sprite.spriteName != "") Print(at + " sprite: " + sprite.spriteName);
 				UIProgressBar bar = g.GetComponent<UIProgressBar>();
@@ -120,7 +128,7 @@ public static class GameHost
 			}
 	}
 
-	static bool IsUnder(Transform t, Transform root)
+	internal static bool IsUnder(Transform t, Transform root)
 	{
 		for (; t != null; t = t.parent) if (t == root) return true;
 		return false;

@@ -16,7 +16,7 @@ public static class Program
 		{
 			if (line.Trim() == "help")
 			{
-				Console.WriteLine("frames N | wait SECONDS | press | release | key K | steer V | call Component.method [args] | open PATH | close PATH | show [PATH] | prefs | scene N | quit");
+				Console.WriteLine("frames N | wait SECONDS | press | release | key K | steer V | call [PATH/]Component.method [args] | open PATH | close PATH | show [PATH] | prefs | scene N | quit");
 				continue;
 			}
 			if (!GameHost.Run(line)) break;

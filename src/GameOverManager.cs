@@ -187,6 +187,7 @@ public class GameOverManager : MonoBehaviour {
     }
     void ClickBtnStore()
     {
+        Time.timeScale = 1;
         AutoFade.LoadLevel(0, AutoFade.FADE_TIME, AutoFade.FADE_TIME, Color.black);
 		PlayerPrefEncryption.SetString("000000x14","true");
     }

@@ -287,6 +287,15 @@ namespace UnityEngine
 		public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
 	}
 
+	/// <summary>A legacy animation whose clip, length seconds long, ends by turning its object off.</summary>
+	public class Animation : MonoBehaviour
+	{
+		public float length = 1f;
+		float played;
+		void OnEnable() { played = 0; }
+		void Update() { played += Time.deltaTime; if (played >= length) gameObject.SetActive(false); }
+	}
+
 	public class Camera : Behaviour
 	{
 		/// <summary>The camera of the active object tagged "MainCamera".</summary>

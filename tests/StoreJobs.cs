@@ -8,7 +8,7 @@ public class StoreJobs
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 2", "call CarManager.OnClickBtnNext", "call CarManager.OnClickBtnNext", "call CarManager.OnClickBtnBuy");
-		Assert.True(Play.Active("StorePreFab/AnchorCenter/Car/PopUpConfirmBuyCar"));
+		Assert.True(Play.Active("PopUpBuyCar"));
 		p.Run("call CarManager.ClickYesPU");
 		Assert.Equal(2000, PlayerPrefEncryption.GetInt("0000000x1"));
 		Assert.Equal("yes", PlayerPrefEncryption.GetString("000000x9"));
