@@ -49,6 +49,7 @@ namespace UnityEngine
 			Errors.Clear();
 			Time.Reset();
 			Input.Reset();
+			Random.InitState(Settings.Int("UNITY_RANDOM_SEED", 12345));
 		}
 
 		internal static void Register(GameObject go)

@@ -133,6 +133,24 @@ public class MenuJobs
 	}
 
 	[Fact]
+	public void J13_ADoneMissionPaysThenSlidesOutOrOnToItsNextStage()
+	{
+		using Play p = new Play(1, _ => { PlayerPrefs.SetInt("0000000x33", 1); PlayerPrefs.SetInt("FINISHTUT", 1); PlayerPrefs.SetString("CARHAVE", "0,"); });
+		PlayerPrefs.SetInt("0000000x34", 1500);
+		p.Run("frames 1", "call GUI_Menu.NextCarBtn", "call Shops.buyOnclick", "call Shops.confirmOk", "frames 1");
+		Assert.True(Play.Active("Missions/allNotifier"));
+		p.Run("call MissionsManager.openDailyMission", "call Missions/dailyMission/container/a/MissionUI.getRewardOnClick");
+		Assert.Equal("50", Play.Text("SuccessPop/gold"));
+		Assert.Equal(50, Play.Gold);
+		Assert.Equal(100, PlayerPrefs.GetInt("000000x79"));
+		p.Run("call SuccesMission.onOK", "frames 30", "call Missions/dailyMission/mainContainer/a/MissionUI.getRewardOnClick", "call SuccesMission.onOK", "frames 30");
+		Assert.Null(Scenes.Find("Missions/dailyMission/container/a"));
+		Assert.Equal("Have 5 cars", Play.Text("Missions/dailyMission/mainContainer/a/missionTitle"));
+		Assert.Equal("2/5", Play.Text("Missions/dailyMission/mainContainer/a/progressLabel"));
+		Assert.Equal(550, Play.Gold);
+	}
+
+	[Fact]
 	public void J16_ToggleLanguageRelabelsFromLang()
 	{
 		using Play p = Play.Menu();

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -77,6 +79,40 @@ public class MoreJobs
 	}
 
 	[Fact]
+	public void J35_SoundsPlaySilentWhenEffectsAreOff()
+	{
+		using Play p = Play.Menu();
+		AudioSource sounds = Play.Get<AudioSource>("Sounds");
+		PlayerPrefEncryption.SetString("0000000x5", "OFF");
+		p.Run("call SoundBuySuccess.SoundSuccess");
+		Assert.True(sounds.isPlaying);
+		Assert.Equal(0f, sounds.volume);
+		PlayerPrefEncryption.SetString("0000000x5", "ON");
+		p.Run("call SoundCarSpeedUp.SoundSpeedUp");
+		Assert.Equal("sound_speedup", sounds.clip.name);
+		Assert.Equal(1f, sounds.volume);
+		p.Run("call SoundCarSpeedUp.SoundOffSpeedUp");
+		Assert.False(sounds.isPlaying);
+	}
+
+	[Fact]
+	public void J36_SmallComponentsDoTheirPart()
+	{
+		using Play p = Play.Menu();
+		SoundManager kept = SoundManager.Instance;
+		TakePicture pictures = Play.Get<TakePicture>("Misc");
+		p.Run("key F", "key K", "frames 2");
+		Assert.False(pictures.listCar[0].activeSelf);
+		Assert.True(pictures.listCar[1].activeSelf);
+		Assert.Contains("[log] success", p.Output);
+		p.Run("scene 3", "frames 1");
+		Assert.Same(kept, SoundManager.Instance);
+		Assert.Equal(4, Engine.AllObjects().Count(g => g.name == "prefab" && g.transform.parent == null));
+		p.Run("wait 5.1");
+		Assert.Null(Scenes.Find("Misc"));
+	}
+
+	[Fact]
 	public void J37_PublicCallsAnswerFromTheirData()
 	{
 		using Play p = new Play(1);
@@ -125,5 +161,67 @@ public class Rules
 		using Play p = Play.Menu();
 		MissionsManager.ins.addADone("BUYPAINT", 1);
 		Assert.True(MissionsManager.ins.DAILYMISSION[0].IsDone);
+	}
+
+	[Fact]
+	public void MissionStagesCapProgressAndEndAfterTheLastReward()
+	{
+		Mission m = new Mission { MustDone = new[] { 10, 15 }, Bonus = new[] { 30, 40 } };
+		m.addADone(8, false);
+		m.addADone(5, false);
+		Assert.True(m.IsDone);
+		Assert.Equal(10, m.CurDone);
+		m.addADone(5, false);
+		Assert.Equal(10, m.CurDone);
+		m.GetRewarded = true;
+		Assert.False(m.isOver());
+		m.next();
+		Assert.Equal(40, m.getCurBonus());
+		Assert.False(m.IsDone);
+		m.Accepted = false;
+		m.addADone(20, false);
+		Assert.False(m.IsDone);
+		m.Accepted = true;
+		m.addADone(20, false);
+		m.GetRewarded = true;
+		Assert.True(m.isOver());
+	}
+
+	[Fact]
+	public void DailyMissionsAreRebuiltOnANewDayOnly()
+	{
+		using Play p = Play.Menu();
+		MissionsManager.ins.addADone("PASSCAR", 3);
+		p.Run("scene 1", "frames 1");
+		Assert.Equal(3, MissionsManager.ins.DAILYMISSION[11].CurDone);
+		PlayerPrefs.SetString("DAILYMISSIONDATE", "111999");
+		p.Run("scene 1", "frames 1");
+		Assert.Equal(0, MissionsManager.ins.DAILYMISSION[11].CurDone);
+		Assert.Equal(3, MissionsManager.ins.MAINMISSION[6].CurDone);
+	}
+
+	[Fact]
+	public void TheWheelRefusesToSpinDuringItsCoolDown()
+	{
+		using Play p = Play.Menu(0);
+		PlayerPrefs.SetString("nextSpin", System.DateTime.Now.AddMinutes(5).ToString());
+		p.Run("open VQWindow", "call VongQuay.spin", "wait 12", "frames 1");
+		Assert.Equal(0, Play.Gold);
+		Assert.True(Play.Active("VQWindow/fade"));
+		Assert.Matches("^(5:00|4:5[0-9])$", Play.Text("VQWindow/timerLabel"));
+	}
+
+	[Fact]
+	public void TheHighScoreTableKeepsTheTenBestInOrder()
+	{
+		using Play p = Play.Menu(0);
+		PlayerPrefs.SetString("000000x13", "classic");
+		PlayerPrefs.SetString(Define.HIGH_SCORE, "{\"1\":[\"1st\",100],\"2\":[\"2nd\",5]}");
+		p.Run("scene 2", "frames 1", "call MissionDialogManager.OnPlayBtn", "wait 1.1", "press", "wait 30");
+		JSONObject table = new JSONObject(PlayerPrefs.GetString(Define.HIGH_SCORE));
+		int score = CarControl.PlayerCarControl.score;
+		Assert.Equal(3, table.list.Count);
+		Assert.Equal(new[] { Math.Max(score, 100), Math.Min(score, 100), 5 }, table.list.Select(r => (int)r[1].n));
+		Assert.Equal("3rd", table["3"][0].str);
 	}
 }

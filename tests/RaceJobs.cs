@@ -1,20 +1,62 @@
+using System;
+using System.Linq;
+using LitJson;
 using UnityEngine;
 using Xunit;
 
 public class RaceJobs
 {
-	static Play Race(string mode = "classic", int mission = 1)
+	static Play Race(string mode = "classic", int mission = 1, Action before = null)
 	{
 		Play p = Play.Menu(0);
 		PlayerPrefs.SetString("000000x13", mode);
 		PlayerPrefs.SetInt("CHOSEMISSION", mission);
-		return p.Run("scene 2", "frames 1");
+		before?.Invoke();
+		return p.Run("scene 2", "frames 1", "call MissionDialogManager.OnPlayBtn", "wait 1.1");
+	}
+
+	/// <summary>Steers as a player would, a frame at a time, toward the x that lane picks, until done.</summary>
+	static void Drive(Func<float> lane, Func<bool> done, float seconds)
+	{
+		CarControl car = CarControl.PlayerCarControl;
+		for (int f = 0; f < seconds * 60 && !done(); f++)
+		{
+			float dx = lane() - car.transform.position.x;
+			Input.SetAxis("Horizontal", Math.Abs(dx) < 0.15f ? 0 : Math.Sign(dx));
+			Engine.Step();
+		}
+	}
+
+	static GameObject[] Ahead(string name)
+	{
+		float z = CarControl.PlayerCarControl.transform.position.z;
+		return Engine.AllObjects().Where(g => g.activeInHierarchy && g.name.StartsWith(name) && g.transform.position.z > z - 5)
+			.OrderBy(g => g.transform.position.z).ToArray();
+	}
+
+	/// <summary>The lane a careful driver keeps: the one with the most room ahead, reached across free lanes.</summary>
+	static Func<float> ClearLane()
+	{
+		float[] lanes = { -3.75f, -1.25f, 1.25f, 3.75f };
+		float target = 0;
+		return () =>
+		{
+			float cz = CarControl.PlayerCarControl.transform.position.z, cx = CarControl.PlayerCarControl.transform.position.x;
+			GameObject[] cars = Ahead("TrafficCar");
+			float Free(float x) => cars.Where(e => Math.Abs(e.transform.position.x - x) < 2.2f).Select(e => e.transform.position.z - cz).DefaultIfEmpty(999).Min();
+			if (Free(target) < 40)
+				target = lanes.Where(l => lanes.Where(m => (m - cx) * (m - l) <= 0).All(m => Free(m) > 10) && Free(cx) > 3)
+					.OrderByDescending(Free).DefaultIfEmpty(target).First();
+			return target;
+		};
 	}
 
 	[Fact]
 	public void J19_PlayButtonWaitsThenPlays()
 	{
-		using Play p = Race();
+		using Play p = Play.Menu(0);
+		PlayerPrefs.SetString("000000x13", "classic");
+		p.Run("scene 2", "frames 1");
 		GameManager gm = Play.Get<GameManager>("GameManager");
 		Assert.Equal("start", Play.Text("MissionDialog/LBstart"));
 		p.Run("call MissionDialogManager.OnPlayBtn", "frames 1");
@@ -29,7 +71,7 @@ public class RaceJobs
 	{
 		using Play p = Race();
 		CarControl car = Play.Get<CarControl>("Player");
-		p.Run("call MissionDialogManager.OnPlayBtn", "wait 1.1", "press", "wait 1");
+		p.Run("press", "wait 1");
 		Assert.True(car.speed > 80);
 		float fast = car.speed;
 		p.Run("release", "wait 1");
@@ -38,10 +80,70 @@ public class RaceJobs
 	}
 
 	[Fact]
+	public void J21_TheNitroPickUpReadiesTheButtonForEightSecondsThroughTraffic()
+	{
+		using Play p = Race();
+		CarControl car = CarControl.PlayerCarControl;
+		Drive(() => Ahead("Nitro").Select(n => n.transform.position.x).DefaultIfEmpty(car.transform.position.x).First(), () => car.NitroSlider.value >= 1, 30);
+		Assert.True(Play.Get<BoxCollider>("UI/NitroBtn").enabled);
+		Assert.True(Play.Active("Player/nitroTut"));
+		p.Run("call GamePlay2DManager.OnClickNitro", "wait 7.9");
+		Assert.True(car.isUseSpeedItem);
+		Assert.False(car.isDead);
+		Assert.Equal(car.maxSpeed, car.speed);
+		p.Run("wait 0.2");
+		Assert.False(car.isUseSpeedItem);
+		Assert.True(car.score >= 10 && car.score % 10 == 0);
+	}
+
+	[Fact]
+	public void J22_GoalsPushedInTheRaceLevelUpAtGameOver()
+	{
+		using Play p = Race(before: () =>
+		{
+			LevelData[] levels = new LevelDataDefine().DEFAULTLEVELDATA();
+			levels[0].ACH1.dONE = 3;
+			levels[0].ACH2.dONE = 1;
+			PlayerPrefs.SetString("000000x78", JsonMapper.ToJson(levels));
+			PlayerPrefs.SetInt("000000x74", 3);
+			PlayerPrefs.SetInt("000000x79", 495);
+		});
+		p.Run("press", "wait 30");
+		Assert.Equal(1, PlayerPrefs.GetInt("000000x82"));
+		Assert.Equal("Get 500 points (" + PlayerPrefs.GetInt("000000x79") + "/500)", Play.Text("LevelManager/CheckUILabel3"));
+	}
+
+	[Fact]
+	public void J23_MissionOneDoneOpensTheRewardThenGameOver()
+	{
+		using Play p = Race("mission");
+		Drive(ClearLane(), () => Play.Get<GameManager>("GameManager").gameState != GameState.PLAY, 40);
+		Assert.True(Play.Active("RewardDialog"));
+		Assert.Equal(1f, Play.Get<UIScrollBar>("MissionManager/progressBar").value, 1);
+		Assert.Equal(2, PlayerPrefs.GetInt("MAXMISSION"));
+		p.Run("call MissionManager.GetReward");
+		Assert.False(Play.Active("RewardDialog"));
+		Assert.True(Play.Active("GameOver"));
+	}
+
+	[Fact]
+	public void J23_ATimedMissionEndsTheRunWhenTimeIsUp()
+	{
+		using Play p = Race("mission", 2);
+		GameManager gm = Play.Get<GameManager>("GameManager");
+		Drive(ClearLane(), () => gm.gameState != GameState.PLAY, 50);
+		Assert.Equal(GameState.GAMEOVER, gm.gameState);
+		Assert.False(CarControl.PlayerCarControl.isDead);
+		Assert.InRange(gm.TimeGamePlay, 45, 45.1);
+		Assert.False(Play.Active("RewardDialog"));
+		Assert.Equal(0f, Time.timeScale);
+	}
+
+	[Fact]
 	public void J24_CrashShowsGameOverAndPaysTheCoins()
 	{
 		using Play p = Race();
-		p.Run("call MissionDialogManager.OnPlayBtn", "wait 1.1", "press", "wait 30");
+		p.Run("press", "wait 30");
 		GameManager gm = Play.Get<GameManager>("GameManager");
 		CarControl car = Play.Get<CarControl>("Player");
 		Assert.Equal(GameState.GAMEOVER, gm.gameState);
@@ -53,10 +155,27 @@ public class RaceJobs
 	}
 
 	[Fact]
+	public void J24_GameOverButtons()
+	{
+		using Play p = Race();
+		p.Run("press", "wait 30");
+		int coins = CarControl.PlayerCarControl.coin;
+		p.Run("call GameOverManager.ClickBtnX2Gold", "open GameOver/PopUpPrepair", "call GameOverManager.ClickBtnBuyPrePair", "frames 2");
+		Assert.Equal(2 * coins, Play.Gold);
+		Assert.False(Play.Active("GameOver/PopUpPrepair"));
+		Assert.Equal("Failed", PlayerPrefEncryption.GetString("0000000x31"));
+		p.Run("call GameOverManager.clickNextLvl", "frames 2");
+		Assert.Equal(2, PlayerPrefs.GetInt("CHOSEMISSION"));
+		Assert.Equal(GameState.WAITING, Play.Get<GameManager>("GameManager").gameState);
+		p.Run("call MissionDialogManager.OnPlayBtn", "wait 1.1", "press", "wait 30", "call GameOverManager.ClickBtnStore", "wait 6");
+		Assert.Equal(1, Engine.CurrentScene);
+	}
+
+	[Fact]
 	public void J25_PauseStopsTimeAndResumeGoesOn()
 	{
 		using Play p = Race();
-		p.Run("call MissionDialogManager.OnPlayBtn", "wait 1.1", "call GamePlay2DManager.OnClickPause");
+		p.Run("call GamePlay2DManager.OnClickPause");
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Play.Active("PausePrefab"));
 		p.Run("call PauseManager.ClickBtnResume");
