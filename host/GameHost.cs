@@ -39,7 +39,7 @@ public static class GameHost
 					Input.Release(key);
 					break;
 				case "steer": Input.SetAxis("Horizontal", float.Parse(words[1], CultureInfo.InvariantCulture)); break;
-				case "call": Call(words[1], words.Skip(2).ToArray()); break;
+				case "call": Call(words[1], words.Skip(2).ToArray()); Engine.Step(); break;
 				case "open": Object(words[1]).SetActive(true); break;
 				case "close": Object(words[1]).SetActive(false); break;
 				case "show": Show(words.Length > 1 ? words[1] : null); break;
@@ -63,7 +63,7 @@ public static class GameHost
 		return Scenes.Find(path) ?? throw new ArgumentException("no object " + path);
 	}
 
-	/// <summary>Sends a handler to the scene's active component of that type (or the one on PATH/Type), or calls a static method.</summary>
+	/// <summary>Sends a handler to the scene's active component of that type (or the one on PATH/Type), or calls a static method or one of a new plain object.</summary>
 	public static object Call(string target, params string[] args)
 	{
 		int dot = target.LastIndexOf('.');
@@ -76,6 +76,8 @@ public static class GameHost
 		object receiver = null;
 		if (!m.IsStatic && path != null)
 			receiver = Object(path).GetComponent(type) ?? throw new ArgumentException("no " + typeName + " on " + path);
+		else if (!m.IsStatic && !typeof(Component).IsAssignableFrom(type))
+			receiver = Activator.CreateInstance(type);
 		else if (!m.IsStatic)
 			receiver = Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
 				.FirstOrDefault(c => type.IsInstanceOfType(c) && c.enabled) ?? throw new ArgumentException("no active " + typeName);

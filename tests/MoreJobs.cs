@@ -70,6 +70,26 @@ public class MoreJobs
 	}
 
 	[Fact]
+	public void J17_TheWalkthroughEndsWithTheBarBackAndTheOffer()
+	{
+		using Play p = new Play(1, _ => PlayerPrefs.SetInt("0000000x33", 1));
+		Assert.False(Play.Get<BoxCollider>("BotBar/buttons0").enabled);
+		Assert.False(Play.Active("SpecialOffer"));
+		p.Run("call NewTutorial.onOk", "call Shops.buyOnclick", "call Shops.confirmOk", "call Shops.okItem", "call GUI_Menu.UpdateSpeed",
+			"call NewTutorial.onOk", "call MissionsManager.openDailyMission", "call NewTutorial.onOk", "call MissionsManager.closeDailyMission",
+			"wait 1.1", "call NewTutorial.onOk", "call GUI_Menu.ColorCarTabBtn", "call NewTutorial.onOk", "call PaintData.onChangePaint 1",
+			"call Shops.buyOnclick", "call Shops.confirmOk", "call Shops.okItem", "call MissionsManager.openDailyMission", "call NewTutorial.onOk",
+			"call Missions/dailyMission/container/a/MissionUI.getRewardOnClick", "call SuccesMission.onOK", "frames 30");
+		Assert.Equal("NOW, YOU ARE READY FOR RACE !", Play.Text("Tutorial/description"));
+		p.Run("call NewTutorial.onOk", "frames 1");
+		Assert.Equal(1, PlayerPrefs.GetInt("FINISHTUT"));
+		Assert.False(NewTutorial.ins.tuting);
+		Assert.True(Play.Get<BoxCollider>("BotBar/buttons0").enabled);
+		Assert.True(Play.Active("SpecialOffer"));
+		Assert.Equal("0,1,", PlayerPrefs.GetString("CARPAINT0"));
+	}
+
+	[Fact]
 	public void J30_SmsPaymentAnswersUnpaid()
 	{
 		using Play p = Play.Menu();
