@@ -23,9 +23,15 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J10_DailyGiftAdDoublesTheGift()
+	public void J10_DailyGiftOfferedOnceADayAndAnAdDoublesIt()
 	{
 		using Play p = Play.Menu(0);
+		GUI_Menu.getedDG = false;
+		PlayerPrefs.SetString("LASTDATEDG", "111999");
+		p.Run("close DailyGift", "call GUI_Menu.checkDailyGift");
+		Assert.True(Play.Active("DailyGift"));
+		p.Run("close DailyGift", "call GUI_Menu.checkDailyGift");
+		Assert.False(Play.Active("DailyGift"));
 		p.Run("open DailyGift", "call DailyGift.watchAd", "frames 3");
 		Assert.Equal(400, Play.Gold);
 		Assert.False(Play.Active("DailyGift"));
@@ -50,13 +56,19 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J15_SellingPartsPays30Each()
+	public void J15_PartsSellFor30EachAndEnoughGetTheCar()
 	{
 		using Play p = Play.Menu(0);
 		PlayerPrefs.SetInt("CARPART0", 12);
 		p.Run("open PartCarWindow", "call PartCarManager.onRequestSale 0", "call PartCarManager.onConfirmSale");
 		Assert.Equal(360, Play.Gold);
 		Assert.Equal("0/40", Play.Text("PartCarWindow/items0/partLabel"));
+		PlayerPrefs.SetInt("CARPART1", 55);
+		p.Run("call PartCarManager.onRequestGetCar 0");
+		Assert.True(Play.Active("PartCarWindow/popupNotEnoughtpart"));
+		p.Run("call PartCarManager.onRequestGetCar 1", "call PartCarManager.onConfirmGetCar");
+		Assert.Equal("0,1,", PlayerPrefs.GetString("CARHAVE"));
+		Assert.Equal("5/50", Play.Text("PartCarWindow/items1/partLabel"));
 	}
 
 	[Fact]
