@@ -114,6 +114,19 @@ public class RaceJobs
 	}
 
 	[Fact]
+	public void PerRaceGoalsCountThisRunWhileTotalsCountEveryRun()
+	{
+		using Play p = Race(before: () => { PlayerPrefs.SetInt("000000x82", 5); PlayerPrefs.SetInt("000000x74", 100); });
+		p.Run("press", "wait 30");
+		CarControl car = CarControl.PlayerCarControl;
+		Assert.True(car.nearmiss > 0);
+		Assert.Equal("NEARMISSONE", Play.Get<LevelManager>("LevelManager").LEVELDATA[5].ACH1.CODE);
+		Assert.Equal(car.nearmiss, Play.Get<LevelManager>("LevelManager").LEVELDATA[5].ACH1.DONE);
+		Assert.Equal(100 + car.nearmiss, PlayerPrefs.GetInt("000000x74"));
+		Assert.Equal(5, PlayerPrefs.GetInt("000000x82"));
+	}
+
+	[Fact]
 	public void J23_MissionOneDoneOpensTheRewardThenGameOver()
 	{
 		using Play p = Race("mission");
