@@ -14,7 +14,7 @@ public class AutoFade : MonoBehaviour
 	private int levelIndex = -1;
 	private string levelName;
 	private bool loaded;
-	[HideInInspector] public float alpha;
+	private float alpha;
 
 	public static bool Fading
 	{

@@ -25,9 +25,4 @@ public class PopupUpgrade : MonoBehaviour
 		newPowerLabel.text = newPower.ToString();
 		newBrakeLabel.text = newBrake.ToString();
 	}
-
-	public void close()
-	{
-		gameObject.SetActive(false);
-	}
 }

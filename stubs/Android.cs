@@ -10,34 +10,23 @@ namespace UnityEngine
 
 	public class AndroidJavaProxy
 	{
-		public readonly string javaInterface;
-		public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
+		public AndroidJavaProxy(string javaInterface) { }
 		public virtual object Invoke(string methodName, object[] args) { return Engine.Call(this, methodName, args); }
 	}
 
 	public class AndroidJavaObject : IDisposable
 	{
 		internal readonly string className;
-		readonly Dictionary<string, object[]> calls = new Dictionary<string, object[]>();
 		AndroidJavaProxy listener;
-		static bool payNext;
 
 		internal AndroidJavaObject(string className, bool _) { this.className = className; }
 
-		/// <summary>For a test's own use only: the next SMS is answered as paid.</summary>
-		public static void PayNextSmsForTest() { payNext = true; }
-
 		public void Call(string methodName, params object[] args)
 		{
-			calls[methodName] = args;
 			if (methodName == "runOnUiThread") ((AndroidJavaRunnable)args[0])();
 			if (methodName == "registerSMSAction") listener = (AndroidJavaProxy)args[1];
 			if (methodName == "sendSMS" && listener != null)
-			{
-				bool paid = payNext;
-				payNext = false;
-				listener.Invoke("onNotifySendSMS", new object[] { paid });
-			}
+				listener.Invoke("onNotifySendSMS", new object[] { false });
 		}
 
 		public void Dispose() { }

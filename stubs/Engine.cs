@@ -250,7 +250,6 @@ namespace UnityEngine
 			{
 				case null: return true;
 				case WaitForSeconds _: return Time.time >= c.resumeAt;
-				case WaitForSecondsRealtime _: return Time.realtimeSinceStartup >= c.resumeAt;
 				case WaitUntil w: return w.predicate();
 				case AsyncOperation op: return op.isDone;
 				case WWW www: return www.isDone;
@@ -291,8 +290,7 @@ namespace UnityEngine
 				}
 				c.waiting = y;
 				if (y is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
-				if (y is WaitForSecondsRealtime r) c.resumeAt = Time.realtimeSinceStartup + r.seconds;
-				if (Ready(c) && !(y == null || y is WaitForSeconds || y is WaitForSecondsRealtime)) continue;
+				if (Ready(c) && !(y == null || y is WaitForSeconds)) continue;
 				return;
 			}
 			c.done = true;

@@ -14,11 +14,9 @@ namespace UnityEngine.Advertisements
 		public Action<ShowResult> resultCallback { get; set; }
 	}
 
-	/// <summary>Plays an ad at once and reports its result on a later frame, never inside Show.</summary>
+	/// <summary>Plays an ad at once and reports it Finished on a later frame, never inside Show.</summary>
 	public static class Advertisement
 	{
-		/// <summary>The result the next ads report; Finished unless a test chooses another.</summary>
-		public static ShowResult NextResult = ShowResult.Finished;
 		public static bool isSupported { get { return true; } }
 		public static bool isInitialized { get; private set; }
 		public static bool isShowing { get; private set; }
@@ -40,7 +38,7 @@ namespace UnityEngine.Advertisements
 			{
 				isShowing = false;
 				Destroy(gameObject);
-				options?.resultCallback?.Invoke(NextResult);
+				options?.resultCallback?.Invoke(ShowResult.Finished);
 			}
 		}
 	}
@@ -68,14 +66,12 @@ namespace Store
 	public static class AppStore
 	{
 		static bool payNext;
-		public static readonly List<string> Requests = new List<string>();
 
 		/// <summary>For a test's own use only: the next purchase is paid.</summary>
 		public static void PayNextPurchaseForTest() { payNext = true; }
 
 		public static void Purchase(string productId, Action<string, bool> onResult)
 		{
-			Requests.Add(productId);
 			bool paid = payNext;
 			payNext = false;
 			onResult(productId, paid);

@@ -18,22 +18,16 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get { return frameTime; } }
-		public static float realtimeSinceStartup { get; private set; }
-		public static float fixedDeltaTime { get { return deltaTime; } }
-		public static int frameCount { get; private set; }
 		public static float timeScale { get; set; } = 1f;
 
 		internal static void Advance()
 		{
-			frameCount++;
 			deltaTime = frameTime * timeScale;
 			time += deltaTime;
-			realtimeSinceStartup += frameTime;
 		}
 		internal static void Reset()
 		{
-			time = deltaTime = realtimeSinceStartup = 0f;
-			frameCount = 0;
+			time = deltaTime = 0f;
 			timeScale = 1f;
 		}
 	}
@@ -57,10 +51,8 @@ namespace UnityEngine
 		}
 		public static void SetAxis(string axisName, float value) { if (axisName == "Horizontal") horizontal = value; }
 
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetMouseButton(int button) { return button == 0 && GetKey(KeyCode.Mouse0); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && GetKeyDown(KeyCode.Mouse0); }
 		public static float GetAxis(string axisName) { return axisName == "Horizontal" ? horizontal : 0f; }
 
@@ -94,7 +86,6 @@ namespace UnityEngine
 		{
 			get { int i = Engine.CurrentScene; return i >= 0 && i < Engine.SceneNames.Length ? Engine.SceneNames[i] : ""; }
 		}
-		public static int loadedLevel { get { return Engine.CurrentScene; } }
 		public static void LoadLevel(int index) { Engine.RequestLoad(index); }
 		public static void LoadLevel(string name) { Engine.RequestLoad(Engine.SceneIndex(name)); }
 		public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoad(index); }
@@ -119,12 +110,6 @@ namespace UnityEngine
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-
-	public class WaitForSecondsRealtime
-	{
-		internal readonly float seconds;
-		public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
 	}
 
 	public class WaitUntil
@@ -181,7 +166,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
 		public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { dirty |= Values.Remove(key); }
 		public static void DeleteAll()
 		{
 			Values.Clear();
@@ -238,7 +222,6 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Engine.Log("[log] " + message); }
 		public static void LogError(object message) { Engine.Log("[error] " + message); }
-		public static void LogWarning(object message) { Engine.Log("[warning] " + message); }
 	}
 
 	/// <summary>A real HTTP GET; text and error are set when it completes.</summary>
@@ -312,7 +295,6 @@ namespace UnityEngine
 		public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public void SetColor(string name, Color value) { colors[name] = value; }
-		public Color GetColor(string name) { return colors.TryGetValue(name, out Color c) ? c : Color.white; }
 	}
 
 	public class Renderer : Component
