@@ -1274,9 +1274,7 @@ public class GUI_Menu : MonoBehaviour
 
             popupUpgrade.SetActive(true);
 			
-            // This uses > 0, while setUpgradeBtn uses >= 0. A stat that lands exactly on its
-            // maximum here leaves the button enabled until setUpgradeBtn next runs.
-            if(CarListData.CAR_LIST.carList[NumberCarChoose].inCreaseSpeed - CarListData.CAR_LIST.carList[NumberCarChoose].UpdateMaxSpeed > 0)
+            if(CarListData.CAR_LIST.carList[NumberCarChoose].inCreaseSpeed - CarListData.CAR_LIST.carList[NumberCarChoose].UpdateMaxSpeed >= 0)
             {
 				UpdateSpeedSprite.alpha = 0.5f;
 				UpdateSpeedSprite.GetComponent<BoxCollider>().enabled = false;
@@ -1300,7 +1298,7 @@ public class GUI_Menu : MonoBehaviour
 
             popupUpgrade.SetActive(true);
 
-			if(CarListData.CAR_LIST.carList[NumberCarChoose].maxSpeed - CarListData.CAR_LIST.carList[NumberCarChoose].UpdateMaxPower > 0)
+			if(CarListData.CAR_LIST.carList[NumberCarChoose].maxSpeed - CarListData.CAR_LIST.carList[NumberCarChoose].UpdateMaxPower >= 0)
             {
 				UpdatePowerSprite.alpha = 0.5f;
 				UpdatePowerSprite.GetComponent<BoxCollider>().enabled = false;
@@ -1324,7 +1322,7 @@ public class GUI_Menu : MonoBehaviour
 
             popupUpgrade.SetActive(true);
 			
-			if(CarListData.CAR_LIST.carList[NumberCarChoose].brake - CarListData.CAR_LIST.carList[NumberCarChoose].UpdateMaxBrake > 0)
+			if(CarListData.CAR_LIST.carList[NumberCarChoose].brake - CarListData.CAR_LIST.carList[NumberCarChoose].UpdateMaxBrake >= 0)
             {
 				UpdateBrakeSprite.alpha = 0.5f;
 				UpdateBrakeSprite.GetComponent<BoxCollider>().enabled = false;
@@ -1384,8 +1382,7 @@ public class GUI_Menu : MonoBehaviour
 			CarList[NumberCarChoose].GetComponent<ColorCar>().NextColor();
 			UpdateColorScrollView(CarList[NumberCarChoose].GetComponent<ColorCar>().ColorCarIndex);
 			
-			// NumberPaintChoose is not updated in this branch, so onChangePaint receives the
-			// previous paint index, not the one NextColor just applied.
+			NumberPaintChoose = CarList[NumberCarChoose].GetComponent<ColorCar>().ColorCarIndex;
 			gameObject.GetComponent<PaintData>().onChangePaint(NumberPaintChoose);   
 		}
 	}
@@ -1430,6 +1427,7 @@ public class GUI_Menu : MonoBehaviour
 			CarList[NumberCarChoose].GetComponent<ColorCar>().PrevColor();
 			UpdateColorScrollView(CarList[NumberCarChoose].GetComponent<ColorCar>().ColorCarIndex);
 			
+			NumberPaintChoose = CarList[NumberCarChoose].GetComponent<ColorCar>().ColorCarIndex;
             Debug.Log(NumberPaintChoose);
 			gameObject.GetComponent<PaintData>().onChangePaint(NumberPaintChoose);   
 		}
@@ -1724,7 +1722,7 @@ public class GUI_Menu : MonoBehaviour
         // Without a saved high score, "----" is shown in place of a number.
         if (PlayerPrefs.HasKey("000000x15"))
         {
-			HightScoreLabelMode.text = PlayerPrefs.GetString("000000x15");
+			HightScoreLabelMode.text = new JSONObject(PlayerPrefs.GetString("000000x15"))["1"][1].n.ToString();
 		}
 		else
         {

@@ -11,6 +11,8 @@ public class GamePlay2DManager : MonoBehaviour
 	[SerializeField] private GameObject pausePanel;
 	// The button's collider, which CarControl turns on when the bar fills.
 	[SerializeField] private BoxCollider nitroBtn;
+	[SerializeField] private GameOverManager gameOverManager;
+	[SerializeField] private rewardDialog rewardDialog;
 
 	private const string saveNitroTut = "NITROTUTED";
 
@@ -44,9 +46,13 @@ public class GamePlay2DManager : MonoBehaviour
 		player.StartCoroutine(player.WaitEndSpeedUpEffect());
 	}
 
+	/// <summary>
+	/// Refused while the game-over panel or the mission reward dialog is up; a timed mission that
+	/// ran out shows neither, so its player leaves through the pause menu.
+	/// </summary>
 	void OnClickPause()
 	{
-		if (gameManager.gameState == GameState.GAMEOVER)
+		if (gameOverManager._GameOverScene.activeSelf || rewardDialog.gameObject.activeSelf)
 			return;
 		pausePanel.SetActive(true);
 		Time.timeScale = 0;

@@ -419,7 +419,7 @@ public class LevelManager : MonoBehaviour {
     {
         System.Collections.Generic.List<int> paints = new System.Collections.Generic.List<int>();
 
-        string tempPaints = PlayerPrefs.GetString("CARPAINT" + idCar);
+        string tempPaints = PlayerPrefs.GetString("CARPAINT" + (idCar + 1));
 
         // Empty entries and single spaces are skipped. Split always returns at least one element,
         // so the length check is always true.

@@ -363,6 +363,9 @@ public class NewTutorial : MonoBehaviour {
 		Destroy (buyBtn.gameObject.GetComponent<UIPanel> ());
 		Destroy (firstCar.gameObject.GetComponent<UIPanel> ());
 		TopUIManager.ins.setDepth (0);
+		tuting = false;
+		bc.onBackToNormal ();
+		GUI_Menu.GUI.setUpgradeBtn ();
 	}
 
 	public GameObject offerAds;

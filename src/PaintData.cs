@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The paints each car owns, kept in "CARPAINT" plus the car id as a comma list such as "0,4,".
+/// The paints each car owns, kept in "CARPAINT" plus the car id + 1 as a comma list such as "0,4,".
 /// Every car comes with paint 0.
 /// </summary>
 public class PaintData : MonoBehaviour
@@ -16,15 +16,15 @@ public class PaintData : MonoBehaviour
 	{
 		for (int i = 0; i < GetComponent<CarData>().cars.Length; i++)
 		{
-			if (!PlayerPrefs.HasKey("CARPAINT" + i))
-				PlayerPrefs.SetString("CARPAINT" + i, "0,");
+			if (!PlayerPrefs.HasKey("CARPAINT" + (i + 1)))
+				PlayerPrefs.SetString("CARPAINT" + (i + 1), "0,");
 		}
 	}
 
 	public List<int> getPaint(int carId)
 	{
 		List<int> paintHaves = new List<int>();
-		foreach (string paint in PlayerPrefs.GetString("CARPAINT" + carId).Split(','))
+		foreach (string paint in PlayerPrefs.GetString("CARPAINT" + (carId + 1)).Split(','))
 		{
 			if (!paint.Equals(string.Empty) && !paint.Equals(" "))
 				paintHaves.Add(int.Parse(paint));
@@ -40,7 +40,7 @@ public class PaintData : MonoBehaviour
 	public void savePaint(int carId, int paintId)
 	{
 		if (!isHadPaint(carId, paintId))
-			PlayerPrefs.SetString("CARPAINT" + carId, PlayerPrefs.GetString("CARPAINT" + carId) + paintId + ",");
+			PlayerPrefs.SetString("CARPAINT" + (carId + 1), PlayerPrefs.GetString("CARPAINT" + (carId + 1)) + paintId + ",");
 	}
 
 	/// <summary>

@@ -69,7 +69,7 @@ public class PartCarManager:MonoBehaviour {
 		// Only the needed parts are spent and any extra stay. With 55 parts, car 0 leaves 15.
 		numberPart = numberPart - numberNeedForGet ;
 		PlayerPrefs.SetInt ("CARPART" + requester, numberPart);
-		items [requester].init ();
+		items [requester % items.Length].init ();
 		popupGetCarSuccess.SetActive (true);
 	}
 	public void onCancelGetCar(){
@@ -98,7 +98,7 @@ public class PartCarManager:MonoBehaviour {
 		saleSuccess.SetActive (true);
 		numberPart = 0;
 		PlayerPrefs.SetInt ("CARPART" + requester, numberPart);
-		items [requester].init ();
+		items [requester % items.Length].init ();
 	}
 	public void onOKSaleSuccess(){
 		saleSuccess.SetActive (false);

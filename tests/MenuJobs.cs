@@ -36,19 +36,25 @@ public class MenuJobs
 		Assert.Equal("1500", Play.Text("Menu/priceLabel"));
 		Assert.Equal(0.5f, Play.Get<UISlider>("Menu/SpeedSliderMax").value, 2);
 		Assert.Equal(0.2f, Play.Get<UISlider>("Menu/SpeedSliderView").value, 2);
+		p.Run("call GUI_Menu.ColorCarTabBtn", "call GUI_Menu.ChooseCarBtn 3", "call GUI_Menu.NextCarBtn");
+		Assert.Equal("400", Play.Text("Menu/priceLabel"));
 	}
 
 	[Fact]
-	public void J5_UpgradeSpeedTakes300GoldAndShowsOldAndNew()
+	public void J5_UpgradeSpeedTakes300GoldShowsOldAndNewAndStopsAtTheCap()
 	{
-		using Play p = Play.Menu(1000);
+		using Play p = Play.Menu(1300);
 		p.Run("call GUI_Menu.UpdateSpeed", "frames 1");
-		Assert.Equal(700, Play.Gold);
+		Assert.Equal(1000, Play.Gold);
 		PopupUpgrade popup = Play.Get<PopupUpgrade>("PopupUpgrade");
 		Assert.Equal(2, popup.oldSpeed);
 		Assert.Equal(3, popup.newSpeed);
 		Assert.Equal("3", Play.Text("PopupUpgrade/newSpeedLabel"));
 		Assert.Equal(0.3f, PlayerPrefs.GetFloat("0speed"), 3);
+		p.Run("call GUI_Menu.UpdateSpeed", "call GUI_Menu.UpdateSpeed");
+		Assert.False(Play.Get<BoxCollider>("Menu/UpdateSpeedSprite").enabled);
+		p.Run("call GUI_Menu.UpdateSpeed");
+		Assert.Equal(5f, CarListData.CAR_LIST.carList[0].inCreaseSpeed);
 	}
 
 	[Fact]
@@ -97,6 +103,9 @@ public class MenuJobs
 		p.Run("call GUI_Menu.BikeBtn", "call GUI_Menu.NextToModeBtn", "call GUI_Menu.FreeModeChooseBtn", "frames 1");
 		Assert.Equal("classic", PlayerPrefs.GetString("000000x13"));
 		Assert.Equal("----", Play.Text("Menu/HightScoreLabelMode"));
+		PlayerPrefs.SetString(Define.HIGH_SCORE, "{\"1\":[\"1st\",900],\"2\":[\"2nd\",40]}");
+		p.Run("call GUI_Menu.FreeModeChooseBtn");
+		Assert.Equal("900", Play.Text("Menu/HightScoreLabelMode"));
 		p.Run("call GUI_Menu.NextToMap4", "wait 0.5");
 		Assert.Equal(2, Engine.CurrentScene);
 	}

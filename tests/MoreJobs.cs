@@ -7,19 +7,21 @@ using Xunit;
 public class MoreJobs
 {
 	[Fact]
-	public void J2_PushThenGetRestoresTheSavedGold()
+	public void J2_PushThenGetRestoresTheSavedGoldAndPaints()
 	{
 		using SyncServer server = new SyncServer();
 		server.UseAsProxy();
-		using Play p = new Play(0);
-		PlayerPrefs.SetInt("0000000x34", 4321);
-		p.Run("call DataSync.callPushData");
+		using Play p = Play.Menu(4321);
+		p.Run("call PaintData.savePaint 0 2", "scene 0", "frames 1", "call DataSync.callPushData");
 		for (int i = 0; i < 100 && Play.Text("DataSync/loadingStatus") == "Loading ..."; i++) { Thread.Sleep(20); Engine.Step(); }
 		Assert.Equal("Success !", Play.Text("DataSync/loadingStatus"));
 		PlayerPrefs.SetInt("0000000x34", 0);
+		PlayerPrefs.SetString("CARPAINT1", "0,");
 		p.Run("call DataSync.callGetData");
 		for (int i = 0; i < 100 && Play.Text("DataSync/loadingStatus") == "Loading ..."; i++) { Thread.Sleep(20); Engine.Step(); }
 		Assert.Equal(4321, Play.Gold);
+		p.Run("wait 2.1");
+		Assert.True(Play.Get<PaintData>("Menu").isHadPaint(0, 2));
 	}
 
 	[Fact]
@@ -69,6 +71,9 @@ public class MoreJobs
 		p.Run("call PartCarManager.onRequestGetCar 1", "call PartCarManager.onConfirmGetCar");
 		Assert.Equal("0,1,", PlayerPrefs.GetString("CARHAVE"));
 		Assert.Equal("5/50", Play.Text("PartCarWindow/items1/partLabel"));
+		PlayerPrefs.SetInt("CARPART8", 12);
+		p.Run("call PartCarManager.onNext", "call PartCarManager.onRequestSale 8", "call PartCarManager.onConfirmSale");
+		Assert.Equal("0/120", Play.Text("PartCarWindow/items2/partLabel"));
 	}
 
 	[Fact]
@@ -79,6 +84,9 @@ public class MoreJobs
 		Assert.Equal("0,", PlayerPrefs.GetString("CARHAVE"));
 		Assert.Equal(1, PlayerPrefs.GetInt("FINISHTUT"));
 		Assert.False(Play.Active("Tutorial"));
+		Assert.False(NewTutorial.ins.tuting);
+		Assert.True(Play.Get<BoxCollider>("BotBar/buttons0").enabled);
+		Assert.True(Play.Get<BoxCollider>("Menu/UpdateSpeedSprite").enabled);
 	}
 
 	[Fact]
@@ -98,7 +106,7 @@ public class MoreJobs
 		Assert.False(NewTutorial.ins.tuting);
 		Assert.True(Play.Get<BoxCollider>("BotBar/buttons0").enabled);
 		Assert.True(Play.Active("SpecialOffer"));
-		Assert.Equal("0,1,", PlayerPrefs.GetString("CARPAINT0"));
+		Assert.Equal("0,1,", PlayerPrefs.GetString("CARPAINT1"));
 	}
 
 	[Fact]
@@ -167,15 +175,6 @@ public class Rules
 		PlayerPrefEncryption.SetString("000000x18", "7");
 		Assert.Equal(7, PlayerPrefEncryption.GetInt("000000x18"));
 		Assert.Equal(5, PlayerPrefEncryption.GetInt("missing", 5));
-	}
-
-	[Fact]
-	public void UpgradesStopAtTheCap()
-	{
-		using Play p = Play.Menu(100000);
-		for (int i = 0; i < 5; i++) p.Run("call GUI_Menu.UpdateBrake");
-		Assert.Equal(5f, CarListData.CAR_LIST.carList[0].brake);
-		Assert.False(Play.Get<BoxCollider>("Menu/UpdateBrakeSprite").enabled);
 	}
 
 	[Fact]

@@ -150,6 +150,8 @@ public class RaceJobs
 		Assert.InRange(gm.TimeGamePlay, 45, 45.1);
 		Assert.False(Play.Active("RewardDialog"));
 		Assert.Equal(0f, Time.timeScale);
+		p.Run("call GamePlay2DManager.OnClickPause");
+		Assert.True(Play.Active("PausePrefab"));
 	}
 
 	[Fact]
@@ -165,6 +167,8 @@ public class RaceJobs
 		Assert.Equal(car.coin, Play.Gold);
 		Assert.Equal("10000", Play.Text("GameOver/BestScore"));
 		Assert.Equal(10, new JSONObject(PlayerPrefs.GetString(Define.HIGH_SCORE)).list.Count);
+		p.Run("call GamePlay2DManager.OnClickPause");
+		Assert.False(Play.Active("PausePrefab"));
 	}
 
 	[Fact]
