@@ -72,6 +72,9 @@ public static class GameHost
 		if (slash >= 0) { path = typeName.Substring(0, slash); typeName = typeName.Substring(slash + 1); }
 		Type type = typeof(GUI_Menu).Assembly.GetType(typeName) ?? throw new ArgumentException("no class " + typeName);
 		MethodInfo m = Engine.FindMethod(type, method, args.Length) ?? throw new ArgumentException("no method " + target + " with " + args.Length + " arguments");
+		// The store's and the phone's answers are not buttons: only their stand-ins give them.
+		if ((type == typeof(Purchaser) && method == "ProcessPurchase") || typeof(AndroidJavaProxy).IsAssignableFrom(type))
+			throw new ArgumentException(target + " is a payment answer, not a button");
 		object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
 		object receiver = null;
 		if (!m.IsStatic && path != null)
@@ -106,12 +109,21 @@ public static class GameHost
 		return value.ToString();
 	}
 
-	/// <summary>Prints the active labels, sprites, sliders, bars and playing sounds under a path, or in the whole scene.</summary>
+	/// <summary>Prints whether PATH is shown (a widget's alpha, whether its collider takes taps), then the active labels, sprites, sliders, bars and playing sounds under it, or in the whole scene.</summary>
 	public static void Show(string path)
 	{
 		IEnumerable<GameObject> roots = path == null
 			? Engine.AllObjects().Where(g => g.transform.parent == null)
 			: new[] { Object(path) };
+		if (path != null)
+		{
+			GameObject at = roots.First();
+			UIWidget widget = at.GetComponent<UIWidget>();
+			Collider box = at.GetComponent<Collider>();
+			Print(path + (at.activeInHierarchy ? " shown" : " hidden")
+				+ (widget != null ? ", alpha " + widget.alpha.ToString("0.###", CultureInfo.InvariantCulture) : "")
+				+ (box != null ? ", taps " + (box.enabled ? "on" : "off") : ""));
+		}
 		foreach (GameObject root in roots)
 			foreach (GameObject g in Engine.AllObjects().Where(g => g.activeInHierarchy && IsUnder(g.transform, root.transform)))
 			{

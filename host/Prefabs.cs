@@ -20,6 +20,7 @@ public static class Prefabs
 		traffic.GetComponent<BoxCollider>().size = new Vector3(1.6f, 1f, 3f);
 		traffic.GetComponent<Rigidbody>().useGravity = false;
 		traffic.GetComponent<CarEnemyControl>().carPosX = new[] { -3.75f, -1.25f, 1.25f, 3.75f };
+		traffic.GetComponent<CarEnemyControl>().canTurn = true;
 		Trigger(traffic, "Pass", new Vector3(9f, 1f, 3f));
 		Trigger(traffic, "NearMiss", new Vector3(3.6f, 1f, 3f));
 		Scenes.Obj("TrafficCar/Model", typeof(Animator));

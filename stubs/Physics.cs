@@ -131,7 +131,7 @@ namespace UnityEngine
 				if (g.activeInHierarchy) Engine.SendMessage(g, "OnCollisionEnter", c);
 		}
 
-		/// <summary>The nearest solid box that the ray meets within maxDistance.</summary>
+		/// <summary>The nearest solid box that the ray meets within maxDistance; as in the engine, a box that holds the origin is not met.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = default(RaycastHit);
@@ -143,7 +143,8 @@ namespace UnityEngine
 				if (!Slab(origin.x, direction.x, min.x, max.x, out float n1, out float f1)) continue;
 				if (!Slab(origin.y, direction.y, min.y, max.y, out float n2, out float f2)) continue;
 				if (!Slab(origin.z, direction.z, min.z, max.z, out float n3, out float f3)) continue;
-				float near = Math.Max(0f, Math.Max(n1, Math.Max(n2, n3)));
+				float near = Math.Max(n1, Math.Max(n2, n3));
+				if (near < 0f) continue;
 				float far = Math.Min(f1, Math.Min(f2, f3));
 				if (near > far || near > maxDistance || near >= best) continue;
 				best = near;

@@ -25,6 +25,7 @@ public class MenuJobs
 		Assert.Equal("Drive 30 seconds without accident", Play.Text("Menu/MissionDescriptionLabel"));
 		Assert.Equal("LEVEL 1", Play.Text("Menu/levelLabel"));
 		Assert.Equal("1500", Play.Text("Top/numberGold"));
+		Assert.Equal("500", Play.Text("Menu/priceLabel"));
 	}
 
 	[Fact]
@@ -93,6 +94,10 @@ public class MenuJobs
 		p.Run("call Shops.buyPoint_one", "call Shops.buyItemIAP_one", "call Shops.buyItemIAP_six");
 		Assert.Equal(500, Play.Gold);
 		Assert.Equal(1000, PlayerPrefs.GetInt("000000x79"));
+		Assert.Equal("Failed", PlayerPrefEncryption.GetString("0000000x31"));
+		GameHost.Run("call Purchaser.ProcessPurchase 2 true");
+		GameHost.Run("call AndroidSMSListener.onNotifySendSMS true");
+		Assert.Equal(500, Play.Gold);
 		Assert.Equal("Failed", PlayerPrefEncryption.GetString("0000000x31"));
 	}
 

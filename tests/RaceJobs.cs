@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using LitJson;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class RaceJobs
 {
@@ -67,7 +69,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J20_HoldingThePressSpeedsUpAndReleaseSlowsDown()
+	public void J20_DrivingThroughTrafficThatChangesLaneOnARoadThatKeepsComing()
 	{
 		using Play p = Race();
 		CarControl car = Play.Get<CarControl>("Player");
@@ -77,6 +79,27 @@ public class RaceJobs
 		p.Run("release", "wait 1");
 		Assert.True(car.speed < fast);
 		Assert.True(car.transform.position.z > 30);
+		// Traffic between two lanes is changing lane; a car that jumps forward was passed and placed ahead again.
+		bool changedLane = false, placedAhead = false;
+		Dictionary<CarEnemyControl, float> lastZ = new Dictionary<CarEnemyControl, float>();
+		Drive(ClearLane(), () =>
+		{
+			foreach (CarEnemyControl e in Object.FindObjectsOfType<CarEnemyControl>())
+			{
+				Vector3 at = e.transform.position;
+				changedLane |= e.carPosX.All(x => Math.Abs(at.x - x) > 0.3f);
+				placedAhead |= lastZ.TryGetValue(e, out float z) && at.z - z > 50;
+				lastZ[e] = at.z;
+			}
+			return changedLane && placedAhead;
+		}, 20);
+		Assert.False(car.isDead);
+		Assert.True(changedLane);
+		Assert.True(placedAhead);
+		List<GameObject> road = Play.Get<GenNextRoad>("Road").cacheRoad;
+		Assert.True(road[0].transform.position.z > 0);
+		Assert.True(road[road.Count - 1].transform.position.z > car.transform.position.z);
+		Assert.Equal(car.transform.position.z - 8, Camera.main.transform.position.z, 2);
 	}
 
 	[Fact]

@@ -29,13 +29,15 @@ public class StoreJobs
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 1", "call StoreManager.ClickBtnItem");
-		Assert.True(Play.Active("Item"));
+		Assert.True(Play.Active("StorePreFab/AnchorCenter/Item"));
 		Assert.False(Play.Active("StorePreFab/AnchorCenter/Car"));
 		PlayerPrefEncryption.SetInt("0000000x1", 1234);
 		p.Run("frames 1", "call StoreManager.OnClickBtnBuyCoins");
 		Assert.Equal("1234", Play.Text("StorePreFab/CoinNumber"));
 		Assert.True(Play.Active("Shop"));
-		p.Run("call StoreManager.ClickBtnCar", "call StoreManager.OnClickBtnBack");
+		p.Run("call StoreManager.ClickBtnCar", "call StoreManager.OnClickBtnBuyCoins", "call ShopManager.OnClickBtnBack");
+		Assert.True(Play.Active("Camera3D"));
+		p.Run("call StoreManager.OnClickBtnBack");
 		Assert.True(Play.Active("Title"));
 		Assert.False(Play.Active("StorePreFab"));
 	}
@@ -48,7 +50,7 @@ public class StoreJobs
 		Assert.Equal("do you want to buy\nLamp item\n(price:500 coins)?", Play.Text("PopUpBuyItem/LbTextDecriotion"));
 		p.Run("call ItemManager.ClickBtnYesPU");
 		Assert.Equal(4500, PlayerPrefEncryption.GetInt("0000000x1"));
-		Assert.Equal("1", Play.Text("Item/NumberLampItem"));
+		Assert.Equal("1", Play.Text("StorePreFab/AnchorCenter/Item/NumberLampItem"));
 		PlayerPrefEncryption.SetInt("0000000x1", 100);
 		p.Run("call ItemManager.OnClickBtnBuyGas");
 		Assert.True(Play.Active("PopUpManager"));
