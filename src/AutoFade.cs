@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Fades the screen to a colour, loads a level, then fades back. It counts real time, since the
+/// Fades the screen out, loads a level, then fades back in. It counts real time, since the
 /// game-over buttons call it while the game is paused.
 /// </summary>
 public class AutoFade : MonoBehaviour
@@ -10,13 +10,12 @@ public class AutoFade : MonoBehaviour
 
 	private static AutoFade instance;
 	private float fadeOutTime, fadeInTime;
-	private Color color;
 	private int levelIndex = -1;
 	private string levelName;
 	private bool loaded;
 	private float alpha;
 
-	public static bool Fading
+	private static bool Fading
 	{
 		get { return instance != null; }
 	}
@@ -24,23 +23,22 @@ public class AutoFade : MonoBehaviour
 	public static void LoadLevel(string aLevelName, float aFadeOutTime, float aFadeInTime, Color aColor)
 	{
 		if (Fading) return;
-		begin(aFadeOutTime, aFadeInTime, aColor).levelName = aLevelName;
+		begin(aFadeOutTime, aFadeInTime).levelName = aLevelName;
 	}
 
 	public static void LoadLevel(int aLevelIndex, float aFadeOutTime, float aFadeInTime, Color aColor)
 	{
 		if (Fading) return;
-		begin(aFadeOutTime, aFadeInTime, aColor).levelIndex = aLevelIndex;
+		begin(aFadeOutTime, aFadeInTime).levelIndex = aLevelIndex;
 	}
 
-	private static AutoFade begin(float aFadeOutTime, float aFadeInTime, Color aColor)
+	private static AutoFade begin(float aFadeOutTime, float aFadeInTime)
 	{
 		GameObject go = new GameObject("AutoFade");
 		DontDestroyOnLoad(go);
 		instance = go.AddComponent<AutoFade>();
 		instance.fadeOutTime = aFadeOutTime;
 		instance.fadeInTime = aFadeInTime;
-		instance.color = aColor;
 		return instance;
 	}
 

@@ -7,7 +7,7 @@ using Store;
 /// </summary>
 public class Purchaser : MonoBehaviour
 {
-	public static string[] PRODUCTS = {"duaxe_pk1", "duaxe_pk2", "duaxe_pk3", "duaxe_pk4", "duaxe_pk5", "duaxe_pk6", "item_repair"};
+	private static string[] PRODUCTS = {"duaxe_pk1", "duaxe_pk2", "duaxe_pk3", "duaxe_pk4", "duaxe_pk5", "duaxe_pk6", "item_repair"};
 	private int[] amounts = {5000, 12000, 20000, 28000, 40000, 55000, 1};
 
 	public void BuyConsumable1() { BuyProductID(0); }

@@ -1,10 +1,9 @@
 /// <summary>
-/// A Facebook user or friend, known by id and name.
+/// A Facebook user or friend, known by id.
 /// </summary>
 public class User
 {
 	public string id = string.Empty;
-	public string name = string.Empty;
 
 	public bool isNullOrEmpty()
 	{

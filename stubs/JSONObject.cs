@@ -65,7 +65,6 @@ public class JSONObject
 		return node;
 	}
 
-	public int Count { get { return list.Count; } }
 
 	public JSONObject this[string index]
 	{

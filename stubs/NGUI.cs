@@ -69,7 +69,6 @@ public class TweenPosition : UITweener
 public class UIPanel : MonoBehaviour
 {
 	public int depth;
-	public float alpha = 1f;
 	public Vector2 clipOffset;
 }
 
@@ -98,8 +97,7 @@ public class UIGrid : MonoBehaviour
 
 public class UICenterOnChild : MonoBehaviour
 {
-	public GameObject centeredObject { get; private set; }
-	public void CenterOn(Transform target) { centeredObject = target != null ? target.gameObject : null; }
+	public void CenterOn(Transform target) { }
 }
 
 public class UIScrollView : MonoBehaviour

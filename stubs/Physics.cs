@@ -47,16 +47,11 @@ namespace UnityEngine
 		public ContactPoint[] contacts { get; internal set; }
 		public Vector3 relativeVelocity { get; internal set; }
 		public Transform transform { get; internal set; }
-		public Collider collider { get; internal set; }
-		public GameObject gameObject { get { return transform.gameObject; } }
 	}
 
 	public struct RaycastHit
 	{
 		public Transform transform { get; internal set; }
-		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public class Physics
@@ -122,7 +117,6 @@ namespace UnityEngine
 			Rigidbody ro = other.attachedRigidbody, rs = self.attachedRigidbody;
 			Collision c = new Collision
 			{
-				collider = other,
 				transform = ro != null ? ro.transform : other.transform,
 				contacts = new[] { new ContactPoint { point = point } },
 				relativeVelocity = (ro != null ? ro.velocity : Vector3.zero) - (rs != null ? rs.velocity : Vector3.zero)
@@ -149,7 +143,7 @@ namespace UnityEngine
 				if (near > far || near > maxDistance || near >= best) continue;
 				best = near;
 				Rigidbody r = b.attachedRigidbody;
-				hitInfo = new RaycastHit { collider = b, transform = r != null ? r.transform : b.transform, point = origin + direction * near, distance = near };
+				hitInfo = new RaycastHit { transform = r != null ? r.transform : b.transform };
 			}
 			return best != float.MaxValue;
 		}

@@ -19,7 +19,7 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool isSupported { get { return true; } }
 		public static bool isInitialized { get; private set; }
-		public static bool isShowing { get; private set; }
+		private static bool isShowing;
 		public static void Initialize(string gameId, bool testMode) { isInitialized = true; }
 		public static bool IsReady() { return isInitialized && !isShowing; }
 		public static bool IsReady(string placementId) { return IsReady(); }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's runtime services: Time, Input, Application, SceneManager, PlayerPrefs,
 // Resources, SystemInfo, Debug, the coroutine yield types, WWW and the small components
-// (AudioSource, Animator, Camera, Renderer, Material, UnityEngine.UI.Text).
+// (AudioSource, Animator, Animation, Camera, Renderer, Material, UnityEngine.UI.Text).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,7 +32,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None = 0, A = 97, B = 98, F = 102, K = 107, R = 114, X = 120, Mouse0 = 323 }
+	public enum KeyCode { A = 97, B = 98, F = 102, K = 107, R = 114, X = 120, Mouse0 = 323 }
 
 	/// <summary>Input fed from outside: the host's commands or a test.</summary>
 	public class Input
@@ -94,7 +94,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	namespace SceneManagement
@@ -102,7 +101,6 @@ namespace UnityEngine
 		public class SceneManager
 		{
 			public static void LoadScene(int sceneBuildIndex) { Engine.RequestLoad(sceneBuildIndex); }
-			public static void LoadScene(string sceneName) { Engine.RequestLoad(Engine.SceneIndex(sceneName)); }
 		}
 	}
 
@@ -265,9 +263,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-		public void SetFloat(string name, float value) { floats[name] = value; }
-		public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
+		public void SetFloat(string name, float value) { }
 	}
 
 	/// <summary>A legacy animation whose clip, length seconds long, ends by turning its object off.</summary>

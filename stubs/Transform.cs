@@ -1,13 +1,12 @@
 // Stand-in for Unity's Transform: a parent/child tree with local position, rotation and scale.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
 	public enum Space { World = 0, Self = 1 }
 
-	public class Transform : Component, IEnumerable<Transform>
+	public class Transform : Component
 	{
 		[NonSerialized] internal readonly List<Transform> children = new List<Transform>();
 		[NonSerialized] Transform parentTransform;
@@ -17,7 +16,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		public void SetParent(Transform parent) { SetParent(parent, true); }
 		public void SetParent(Transform newParent, bool worldPositionStays)
@@ -48,7 +46,6 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -67,17 +64,6 @@ namespace UnityEngine
 			else rotation = Quaternion.Euler(xAngle, yAngle, zAngle) * rotation;
 		}
 
-		public Transform Find(string path)
-		{
-			Transform t = this;
-			foreach (string part in path.Split('/'))
-			{
-				t = t.children.Find(c => c.name == part);
-				if (t == null) return null;
-			}
-			return t;
-		}
-
 		/// <summary>This object and every object below it, depth first.</summary>
 		internal IEnumerable<GameObject> Walk()
 		{
@@ -85,8 +71,5 @@ namespace UnityEngine
 			foreach (Transform c in children.ToArray())
 				foreach (GameObject g in c.Walk()) yield return g;
 		}
-
-		public IEnumerator<Transform> GetEnumerator() { return children.ToList().GetEnumerator(); }
-		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
 }

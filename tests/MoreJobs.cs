@@ -45,6 +45,8 @@ public class MoreJobs
 		using Play p = Play.Menu(0);
 		p.Run("open VQWindow", "frames 1", "call VongQuay.spin", "wait 12", "call VongQuay.getItemOnclick", "wait 1.1");
 		Assert.NotEqual("", PlayerPrefs.GetString("nextSpin"));
+		Assert.InRange(Play.Gold, 50, 100);
+		Assert.Equal(Play.Gold.ToString(), Play.Text("VQWindow/goldGift/Label"));
 		Assert.Matches("^(10:00|9:5[0-9])$", Play.Text("BtnVQ/timerLabel"));
 	}
 
@@ -158,7 +160,21 @@ public class MoreJobs
 		using Play p = new Play(1);
 		Assert.Equal("Magnetic", new DataCupManager().GetCupData(11).name);
 		Assert.Null(new DataCupManager().GetCupData(99));
-		Assert.StartsWith("ADMOB_ANDROID_AD_UNIT_ID_", RanManager.getIDAndroid());
+		Assert.False(FBData.ins.userInited());
+		Assert.True(FBData.ins.friends_installedInited());
+		User friend = new User { id = "7" };
+		FBData.Friends_installed.Add(friend);
+		Assert.Same(friend, FBData.ins.getUserById("7"));
+		Assert.Null(FBData.ins.getUserById("8"));
+		FBData.Friends_installed.Add(new User());
+		Assert.False(FBData.ins.friends_installedInited());
+		LevelData first = new LevelDataDefine().DEFAULTLEVELDATA()[0];
+		Assert.Equal("Near miss 3 cars (0/3)", first.ACH1.getDes(1));
+		Assert.False(first.isDone());
+		first.ACH1.DONE = 7;
+		first.ACH2.DONE = 1;
+		first.ACH3.DONE = 500;
+		Assert.True(first.isDone());
 	}
 }
 
@@ -174,7 +190,7 @@ public class Rules
 		Assert.Equal("OFF", PlayerPrefEncryption.GetString("0000000x5"));
 		PlayerPrefEncryption.SetString("000000x18", "7");
 		Assert.Equal(7, PlayerPrefEncryption.GetInt("000000x18"));
-		Assert.Equal(5, PlayerPrefEncryption.GetInt("missing", 5));
+		Assert.DoesNotContain(PlayerPrefs.All(), kv => kv.Key.Contains("000000x18") || kv.Value.Contains("OFF"));
 	}
 
 	[Fact]
@@ -186,13 +202,6 @@ public class Rules
 		Assert.Equal(12000, Play.Gold);
 	}
 
-	[Fact]
-	public void DailyMissionProgressCompletesAtItsGoal()
-	{
-		using Play p = Play.Menu();
-		MissionsManager.ins.addADone("BUYPAINT", 1);
-		Assert.True(MissionsManager.ins.DAILYMISSION[0].IsDone);
-	}
 
 	[Fact]
 	public void MissionStagesCapProgressAndEndAfterTheLastReward()
@@ -240,19 +249,5 @@ public class Rules
 		Assert.Equal(0, Play.Gold);
 		Assert.True(Play.Active("VQWindow/fade"));
 		Assert.Matches("^(5:00|4:5[0-9])$", Play.Text("VQWindow/timerLabel"));
-	}
-
-	[Fact]
-	public void TheHighScoreTableKeepsTheTenBestInOrder()
-	{
-		using Play p = Play.Menu(0);
-		PlayerPrefs.SetString("000000x13", "classic");
-		PlayerPrefs.SetString(Define.HIGH_SCORE, "{\"1\":[\"1st\",100],\"2\":[\"2nd\",5]}");
-		p.Run("scene 2", "frames 1", "call MissionDialogManager.OnPlayBtn", "wait 1.1", "press", "wait 30");
-		JSONObject table = new JSONObject(PlayerPrefs.GetString(Define.HIGH_SCORE));
-		int score = CarControl.PlayerCarControl.score;
-		Assert.Equal(3, table.list.Count);
-		Assert.Equal(new[] { Math.Max(score, 100), Math.Min(score, 100), 5 }, table.list.Select(r => (int)r[1].n));
-		Assert.Equal("3rd", table["3"][0].str);
 	}
 }

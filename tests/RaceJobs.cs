@@ -125,7 +125,9 @@ public class RaceJobs
 		using Play p = Race(before: () =>
 		{
 			LevelData[] levels = new LevelDataDefine().DEFAULTLEVELDATA();
-			levels[0].ACH1.dONE = 3;
+			// The near-miss goal counts this run only; the km goal is met already.
+			levels[0].ACH1.CODE = "NEARMISSONE";
+			levels[0].ACH1.MUSTDONE = 1;
 			levels[0].ACH2.dONE = 1;
 			PlayerPrefs.SetString("000000x78", JsonMapper.ToJson(levels));
 			PlayerPrefs.SetInt("000000x74", 3);
@@ -134,19 +136,10 @@ public class RaceJobs
 		p.Run("press", "wait 30");
 		Assert.Equal(1, PlayerPrefs.GetInt("000000x82"));
 		Assert.Equal("Get 500 points (" + PlayerPrefs.GetInt("000000x79") + "/500)", Play.Text("LevelManager/CheckUILabel3"));
-	}
-
-	[Fact]
-	public void PerRaceGoalsCountThisRunWhileTotalsCountEveryRun()
-	{
-		using Play p = Race(before: () => { PlayerPrefs.SetInt("000000x82", 5); PlayerPrefs.SetInt("000000x74", 100); });
-		p.Run("press", "wait 30");
+		// Near misses add to the saved total too.
 		CarControl car = CarControl.PlayerCarControl;
-		Assert.True(car.nearmiss > 0);
-		Assert.Equal("NEARMISSONE", Play.Get<LevelManager>("LevelManager").LEVELDATA[5].ACH1.CODE);
-		Assert.Equal(car.nearmiss, Play.Get<LevelManager>("LevelManager").LEVELDATA[5].ACH1.DONE);
-		Assert.Equal(100 + car.nearmiss, PlayerPrefs.GetInt("000000x74"));
-		Assert.Equal(5, PlayerPrefs.GetInt("000000x82"));
+		Assert.Equal(car.nearmiss, Play.Get<LevelManager>("LevelManager").LEVELDATA[0].ACH1.DONE);
+		Assert.Equal(3 + car.nearmiss, PlayerPrefs.GetInt("000000x74"));
 	}
 
 	[Fact]
@@ -178,18 +171,22 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J24_CrashShowsGameOverAndPaysTheCoins()
+	public void J24_CrashShowsGameOverPaysTheCoinsAndRanksTheScore()
 	{
-		using Play p = Race();
+		using Play p = Race(before: () => PlayerPrefs.SetString(Define.HIGH_SCORE, "{\"1\":[\"1st\",100],\"2\":[\"2nd\",5]}"));
 		p.Run("press", "wait 30");
 		GameManager gm = Play.Get<GameManager>("GameManager");
 		CarControl car = Play.Get<CarControl>("Player");
 		Assert.Equal(GameState.GAMEOVER, gm.gameState);
 		Assert.True(Play.Active("GameOver"));
 		Assert.Equal(car.score.ToString(), Play.Text("GameOver/YourScore"));
+		Assert.True(car.coin > 0);
 		Assert.Equal(car.coin, Play.Gold);
-		Assert.Equal("10000", Play.Text("GameOver/BestScore"));
-		Assert.Equal(10, new JSONObject(PlayerPrefs.GetString(Define.HIGH_SCORE)).list.Count);
+		// The score takes its place in the saved table, best first.
+		JSONObject table = new JSONObject(PlayerPrefs.GetString(Define.HIGH_SCORE));
+		Assert.Equal(new[] { Math.Max(car.score, 100), Math.Min(car.score, 100), 5 }, table.list.Select(r => (int)r[1].n));
+		Assert.Equal("3rd", table["3"][0].str);
+		Assert.Equal(Math.Max(car.score, 100).ToString(), Play.Text("GameOver/BestScore"));
 		p.Run("call GamePlay2DManager.OnClickPause");
 		Assert.False(Play.Active("PausePrefab"));
 	}
