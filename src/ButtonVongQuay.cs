@@ -23,7 +23,7 @@ public class ButtonVongQuay : MonoBehaviour
 	{
 		string saved = PlayerPrefs.GetString("nextSpin");
 		DateTime nextSpin;
-		if (saved.Equals(string.Empty) || !DateTime.TryParse(saved, out nextSpin) || nextSpin <= DateTime.Now)
+		if (saved.Equals(string.Empty) || !DateTime.TryParse(saved, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out nextSpin) || nextSpin <= DateTime.Now)
 		{
 			timerLabel.enabled = false;
 			CancelInvoke("countDown");

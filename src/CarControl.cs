@@ -400,6 +400,7 @@ public class CarControl : MonoBehaviour {
                     {
                         addMoreScoreText3dList.Add(addMoreScoreText3dDisable[i]);
                         addMoreScoreText3dDisable.RemoveAt(i);
+                        i--;
                     }
                 }
                 nearmiss++;
@@ -431,7 +432,7 @@ public class CarControl : MonoBehaviour {
 
             ContactPoint contactPoint = other.contacts[0];
         
-            CarRigidbody.AddForceAtPosition(contactPoint.point, (other.relativeVelocity+Vector3.one)*speed);
+            CarRigidbody.AddForceAtPosition((other.relativeVelocity+Vector3.one)*speed, contactPoint.point);
 
             NGUITools.Speed.Stop ();
             StartCoroutine(WaitToGameOver());

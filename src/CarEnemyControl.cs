@@ -136,7 +136,7 @@ public class CarEnemyControl : MonoBehaviour
             if (!playerControl.isUseSpeedItem)
             {
                 SetTurn();
-                if (!isTurnDone)
+                if (isTurn && !isTurnDone)
                 {
                     Turn();
                 }

@@ -73,7 +73,7 @@ public class DataSync : MonoBehaviour {
 		loadingStatus.color = Color.white;
 		failBtn.SetActive (false);
 		successBtn.SetActive (false);
-		StartCoroutine (pushData ());
+		StartCoroutine ("pushData");
 		StartCoroutine (timeOut ());
 	}
 
@@ -84,7 +84,7 @@ public class DataSync : MonoBehaviour {
 		loadingStatus.color = Color.white;
 		failBtn.SetActive (false);
 		successBtn.SetActive (false);
-		StartCoroutine (getData ());
+		StartCoroutine ("getData");
 		StartCoroutine (timeOut ());
 	}
 
@@ -95,6 +95,7 @@ public class DataSync : MonoBehaviour {
 			yield break;
 
 		StopCoroutine ("pushData");
+		StopCoroutine ("getData");
 		loadingStatus.text = "Fail !";
 		loadingStatus.color = Color.red;
 		failBtn.SetActive (true);
@@ -127,10 +128,10 @@ public class DataSync : MonoBehaviour {
 	IEnumerator getData(){
 		WWW www = new WWW (getGetUrl ());
 		yield return www;
-		finished = true;
 
 		if (www.error == null) {
 			data = JsonMapper.ToObject<Data>(www.text);
+			finished = true;
 
 			PlayerPrefs.SetString("CARHAVE", data.CARHAVE);
 			PlayerPrefs.SetString("CARPAINT1", data.CARPAINT1);
@@ -157,6 +158,7 @@ public class DataSync : MonoBehaviour {
 			Application.LoadLevel (1);
 
 		}else{
+			finished = true;
 			loadingStatus.text = "Fail !";
 			loadingStatus.color = Color.red;
 			failBtn.SetActive (true);

@@ -810,10 +810,9 @@ public class GUI_Menu : MonoBehaviour
     {
 		string lastDate = PlayerPrefs.GetString("LASTDATEDG");
 		
-		// The day, month and year are joined without separators. Different dates can therefore
-		// give the same string: 1/11/2020 and 11/1/2020 both give "1112020", and on such a day the
-		// gift is not offered.
-		string date = System.DateTime.Now.Day.ToString() + System.DateTime.Now.Month.ToString() + System.DateTime.Now.Year.ToString();
+		// The day, month and year are joined with separators, so that 1/11/2020 and 11/1/2020 give
+		// different strings.
+		string date = System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString() + "/" + System.DateTime.Now.Year.ToString();
 		if (lastDate.Equals(string.Empty) || (!lastDate.Equals(date)))
         {
 			// getedDG is static, so it keeps its value across reloads of this scene within one app

@@ -119,8 +119,8 @@ public class GameOverManager : MonoBehaviour {
 			x2GoldLb.text = "X2 Gold";
 		}
         LM.checkAch();
-      // The value stored under x69 is x72 plus this run's passed cars, not x69 plus them.
-      PlayerPrefs.SetInt("000000x69", PlayerPrefs.GetInt("000000x72") + carControl.numberPassingCar);
+      // Adds this run's passed cars to the saved total.
+      PlayerPrefs.SetInt("000000x69", PlayerPrefs.GetInt("000000x69") + carControl.numberPassingCar);
       // Race time is truncated to whole seconds before being added to the total.
       PlayerPrefs.SetInt("000000x73", PlayerPrefs.GetInt("000000x73") + (int)carControl.timeRace);
 
@@ -194,9 +194,8 @@ public class GameOverManager : MonoBehaviour {
     public void ClickBtnX2Gold()
     {
         UnityAdsExample.UnityAds.ShowRewardedAd();
-        // This run's coins are added again straight after the ad call, without waiting for the ad
-        // result.
-        PlayerPrefs.SetInt("0000000x34", PlayerPrefs.GetInt("0000000x34") + carControl.coin);
+        // This run's coins are added again once the ad has finished (UnityAdsExample, 66).
+        UnityAdsExample.UnityAds.idReward = 66;
         x2Btn.SetActive(false);
 
     }

@@ -100,7 +100,7 @@ public class LevelDataDefine {
 
 		lvd [15] = new LevelData ();
 		lvd [15].ACH1 = new LevelAchivement ("Lái 16km trong 1 lần đua","Drive 16km in one race", 16, "RACEKMONE");
-		lvd [15].ACH2 = new LevelAchivement ("Tạt đầu tổng cộng 120 xe","Near miss 120 cars", 50,"NEARMISS");
+		lvd [15].ACH2 = new LevelAchivement ("Tạt đầu tổng cộng 120 xe","Near miss 120 cars", 120,"NEARMISS");
 		lvd [15].ACH3 = new LevelAchivement ("Đạt 22.000 điểm","Get 22.000 points", 22000, "POINTS");
 
 		lvd [16] = new LevelData ();

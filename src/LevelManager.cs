@@ -167,9 +167,8 @@ public class LevelManager : MonoBehaviour {
 		saveData ();
 
 		// The level advances only after the save, so the stored data still holds the finished
-		// level's progress. LevelID is not bounded here, so the next lookup can run past the
-		// array.
-		if (LEVELDATA [LevelID].isDone ()) {
+		// level's progress. The last level stays the current one once it is done.
+		if (LEVELDATA [LevelID].isDone () && LevelID < LEVELDATA.Length - 1) {
 			LevelID ++;
 			PlayerPrefs.SetInt ("000000x82", LevelID);
 		}
@@ -195,7 +194,7 @@ public class LevelManager : MonoBehaviour {
 
 	/// <summary>
 	/// Points add to a running total that spans runs, and every POINTS goal copies that total
-	/// rather than the value passed in.
+	/// rather than the value passed in. POINTSONE goals take this run's score.
 	/// </summary>
 	public void pushPoint(int value)
 	{
@@ -213,6 +212,18 @@ public class LevelManager : MonoBehaviour {
 
 		if (LEVELDATA [LevelID].ACH3.CODE.Equals ("POINTS")) {
 			LEVELDATA [LevelID].ACH3.DONE = PlayerPrefs.GetInt ("000000x79");
+		}
+
+		if (LEVELDATA [LevelID].ACH1.CODE.Equals ("POINTSONE")) {
+			LEVELDATA [LevelID].ACH1.DONE = PlayerCarControl.score;
+		}
+
+		if (LEVELDATA [LevelID].ACH2.CODE.Equals ("POINTSONE")) {
+			LEVELDATA [LevelID].ACH2.DONE = PlayerCarControl.score;
+		}
+
+		if (LEVELDATA [LevelID].ACH3.CODE.Equals ("POINTSONE")) {
+			LEVELDATA [LevelID].ACH3.DONE = PlayerCarControl.score;
 		}
 
 		checkDoneAchs ();

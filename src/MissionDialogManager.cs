@@ -75,7 +75,6 @@ public class MissionDialogManager : MonoBehaviour
     private void ClickBtnMenu()
 	{
 		SoundButton.sound.SoundClickButton ();
-		SceneManager.LoadScene(0);
 		AutoFade.LoadLevel(0, AutoFade.FADE_TIME, AutoFade.FADE_TIME, Color.black);
 	}
     /// <summary>
@@ -84,9 +83,8 @@ public class MissionDialogManager : MonoBehaviour
     private void ClickBtnStore()
     {
 		SoundButton.sound.SoundClickButton ();
-        SceneManager.LoadScene(0);
 		AutoFade.LoadLevel(0, AutoFade.FADE_TIME, AutoFade.FADE_TIME, Color.black);
-        // The store button stores a "true" flag under this key after loading the first scene.
+        // The store button stores a "true" flag under this key as the fade to the first scene starts.
         PlayerPrefEncryption.SetString("000000x14", "true");
     }
 }

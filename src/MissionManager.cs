@@ -394,7 +394,7 @@ public class MissionManager : MonoBehaviour {
 				value1 = 1;
 			if(value2>1)
 				value2 = 1;
-			setProgressBar((value1+value2)/2);
+			setProgressBar(value1);
 		}else if(missionId==11){
 			float value = player.coin/60f;
 			setProgressBar(value);

@@ -71,7 +71,6 @@ public class MissionUI : MonoBehaviour {
 					progressLabel.text = myMission.CurDone + "/" + myMission.MustDone [myMission.CurProgress];
 					notDone.SetActive (true);
 				}
-				notDone.SetActive (true);
 			} else {
 				progressLabel.enabled = false;
 				doneIcon.SetActive (false);

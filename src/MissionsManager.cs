@@ -38,9 +38,9 @@ public class MissionsManager : MonoBehaviour {
 	void Awake(){
 		ins = this;
 		string cur = PlayerPrefs.GetString(SAVEDATE);
-		// Day, month and year are joined with no separator, and the result is only compared for
+		// Day, month and year are joined with a separator, and the result is only compared for
 		// equality with the stored stamp.
-		string today = DateTime.Now.Day + "" + DateTime.Now.Month + "" + DateTime.Now.Year;
+		string today = DateTime.Now.Day + "/" + DateTime.Now.Month + "/" + DateTime.Now.Year;
 		// GetString returns an empty string for a missing key, so a first run also rebuilds the
 		// daily missions. A rebuild discards yesterday's progress and reward flags.
 		if(cur.Equals(string.Empty) || !cur.Equals(today)){
@@ -151,8 +151,8 @@ public class MissionsManager : MonoBehaviour {
 		//CHECK CAR AND PAINT
 		resetDone ("HAVECAR");
 		resetDone ("HAVEPAINT");
-		// One is subtracted from the owned count, so owning a single car credits 0.
-		addADone("HAVECAR", carData.getCar().Count-1);
+		// The owned count, as Shops and PartCarManager credit it.
+		addADone("HAVECAR", carData.getCar().Count);
 		
 		int totalPaint = 0;
 		for(int i = 0; i < 12; i++){
@@ -243,7 +243,7 @@ public class MissionsManager : MonoBehaviour {
                 {
                     totalPaint = totalPaint + paintData.getPaint(i).Count;
                 }
-                addADone("HAVEPAINT", totalPaint);
+                addADone("HAVEPAINT", Math.Max(totalPaint - 12, 0));
             }
             if (MAINMISSION[id].Type.Equals("HAVECAR"))
             {

@@ -16,7 +16,6 @@ public class PopUpConfirmBuyCar : MonoBehaviour {
 	/// <summary>
 	/// Runs on every show, so the text tracks the currently selected car.
 	/// </summary>
-	[SerializeField]
 	void OnEnable(){
 		// GetInt gives 0 for a missing key, so Vietnamese is the default.
 		if (PlayerPrefs.GetInt ("0000000x33") == 0) {

@@ -26,7 +26,8 @@ public class SettingWindow : MonoBehaviour {
         {
             checkBoxBG.SetActive(true);
         }
-        if (PlayerPrefs.GetInt("0000000x6") == 0)
+        // The effects box follows the "OFF" string that toggleEFSound writes.
+        if (!PlayerPrefEncryption.GetString("0000000x5").Equals("OFF"))
         {
             checkBoxEf.SetActive(false);
         }

@@ -248,28 +248,48 @@ public class Shops : MonoBehaviour {
 
 	public void buyPoint_one()
 	{
-		// No gold check is made here; larger packs give more points per gold, for example 500
-		// gives 1000 and 8000 gives 19000.
+		// A pack needs its price in gold, or the not-enough popup opens; larger packs give more
+		// points per gold, for example 500 gives 1000 and 8000 gives 19000.
+		if (PlayerPrefs.GetInt ("0000000x34") < 500) {
+			notEnoughtPopup.SetActive (true);
+			return;
+		}
 		TopUIManager.ins.addGold (-500);
 		TopUIManager.ins.addPoint (1000);
 	}
 	public void buyPoint_two()
 	{
+		if (PlayerPrefs.GetInt ("0000000x34") < 1000) {
+			notEnoughtPopup.SetActive (true);
+			return;
+		}
 		TopUIManager.ins.addGold (-1000);
 		TopUIManager.ins.addPoint (2100);
 	}
 	public void buyPoint_three()
 	{
+		if (PlayerPrefs.GetInt ("0000000x34") < 2000) {
+			notEnoughtPopup.SetActive (true);
+			return;
+		}
 		TopUIManager.ins.addGold (-2000);
 		TopUIManager.ins.addPoint (4300);
 	}
 	public void buyPoint_four()
 	{
+		if (PlayerPrefs.GetInt ("0000000x34") < 4000) {
+			notEnoughtPopup.SetActive (true);
+			return;
+		}
 		TopUIManager.ins.addGold (-4000);
 		TopUIManager.ins.addPoint (9000);
 	}
 	public void buyPoint_five()
 	{
+		if (PlayerPrefs.GetInt ("0000000x34") < 8000) {
+			notEnoughtPopup.SetActive (true);
+			return;
+		}
 		TopUIManager.ins.addGold (-8000);
 		TopUIManager.ins.addPoint (19000);
 	}

@@ -17,10 +17,10 @@ public class SoundManager : MonoBehaviour {
 	/// Awake this instance.
 	/// </summary>
 	void Awake () {
-		// Both branches call DontDestroyOnLoad. Only the first object becomes the instance; later
-		// copies are kept alive too and are not destroyed.
+		// Only the first object becomes the instance and is kept across loads; later copies are
+		// destroyed.
 		if (instance != null && instance != this) {
-			DontDestroyOnLoad (this.gameObject);
+			Destroy (this.gameObject);
 		} else {
 			instance = this;
 			DontDestroyOnLoad (this.gameObject);

@@ -54,12 +54,12 @@ public class TopUIManager : MonoBehaviour
 	{
 		PlayerPrefs.SetInt ("0000000x34", PlayerPrefs.GetInt ("0000000x34") + bonus);
 		
+		b = b + new Vector3 (0, 0, bonus);
+		delta = bonus;
+		
 		// Must run after b is changed. Otherwise a equals b and setDepth does not enlarge the gold
 		// label.
 		setDepth (5);
-		
-		b = b + new Vector3 (0, 0, bonus);
-		delta = bonus;
 		
 		setLabel ();
 	}
@@ -67,10 +67,10 @@ public class TopUIManager : MonoBehaviour
 	{
 		PlayerPrefs.SetInt ("000000x79", PlayerPrefs.GetInt ("000000x79") + bonus);
 		
-		setDepth (5);
-		
 		bP = bP + new Vector3 (0, 0, bonus);
 		deltaP = bonus;
+		
+		setDepth (5);
 		
 		setLabel ();
 		

@@ -14,7 +14,7 @@ public class UnityAdsExample : MonoBehaviour
     public GameObject specialOffer;
     public DailyGift DG;
 	/// <summary>
-	/// Set by the caller before an ad; onSuccess rewards only 99, 88 and 77.
+	/// Set by the caller before an ad; onSuccess rewards only 99, 88, 77 and 66.
 	/// </summary>
 	public int idReward = 1;  // 1: nhan tien thuong
 	// Use this for initialization
@@ -108,6 +108,11 @@ public class UnityAdsExample : MonoBehaviour
         if (idReward == 77 && DG != null)
         {
             DG.onAdSuccess();
+        }
+        if (idReward == 66 && GameOverManager.GameOver != null)
+        {
+            PlayerPrefs.SetInt("0000000x34", PlayerPrefs.GetInt("0000000x34") + GameOverManager.GameOver.carControl.coin);
+            idReward = 1;
         }
     }
 

@@ -101,9 +101,9 @@ public class VongQuay : MonoBehaviour {
 			timerLabel.enabled=false;
 			fade.SetActive(false);
 		}else{
-			// Parsed with the current culture, the same culture DateTime.ToString used when
-			// saving.
-			nextSpin=DateTime.Parse(PlayerPrefs.GetString("nextSpin"));
+			// Parsed with the invariant culture, the one used when saving, so a change of the
+			// device language between sessions reads it the same.
+			nextSpin=DateTime.Parse(PlayerPrefs.GetString("nextSpin"), System.Globalization.CultureInfo.InvariantCulture);
 			Debug.Log(nextSpin);
 			if(DateTime.Now<nextSpin){
 				canSpin=false;
@@ -202,7 +202,7 @@ public class VongQuay : MonoBehaviour {
 			
 			Vector3 a = transform.eulerAngles;
 			
-			if (a.z.ToString().Equals(target.ToString())) {
+			if (Mathf.Abs (a.z - target) < 0.01f) {
 				fade.SetActive (true);
 				comeBackSoon.SetActive(false);
 				speed=0;
@@ -259,7 +259,7 @@ public class VongQuay : MonoBehaviour {
 		// left early.
 		nextSpin = lastSpin.AddMinutes (10);
 		
-		PlayerPrefs.SetString ("nextSpin", nextSpin.ToString () );
+		PlayerPrefs.SetString ("nextSpin", nextSpin.ToString (System.Globalization.CultureInfo.InvariantCulture) );
 
 		InvokeRepeating("countDown", 0F, 1F);
 		btnVQ.callCountDown ();

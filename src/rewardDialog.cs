@@ -70,6 +70,10 @@ public class rewardDialog : MonoBehaviour {
 		mc = UnityEngine.Random.Range (1, 13);
 		Debug.Log ("mcccccccccccccccc "+mc);
 		mainCar.spriteName = mc.ToString ();
+		// Nothing extra is kept from an earlier showing.
+		ec = -1;
+		extraCarObj.SetActive (false);
+		extraPaintObj.SetActive (false);
 		// Extras are possible only after mission 10: a car with 50% chance and a paint with 25%,
 		// rolled independently.
 		if (MM.missionId > 10) {
@@ -110,7 +114,7 @@ public class rewardDialog : MonoBehaviour {
 	}
 	/// <summary>
 	/// Adds this dialog's gold and exp to the stored totals and one part for the main car, plus one
-	/// for the extra car if one was rolled.
+	/// for the extra car if one was rolled. Parts are kept by car id, one less than the sprite.
 	/// </summary>
 	public void reward(){
 		int gold= PlayerPrefs.GetInt ("0000000x34");
@@ -120,7 +124,7 @@ public class rewardDialog : MonoBehaviour {
 		exp += this.exp;
 		PlayerPrefs.SetInt ("000000x79", exp);
 
-		PlayerPrefs.SetInt ("CARPART"+mc,PlayerPrefs.GetInt("CARPART"+mc)+1);
+		PlayerPrefs.SetInt ("CARPART"+(mc-1),PlayerPrefs.GetInt("CARPART"+(mc-1))+1);
 		if (ec != -1) {
 			PlayerPrefs.SetInt ("CARPART"+ec,PlayerPrefs.GetInt("CARPART"+ec)+1);
 		}

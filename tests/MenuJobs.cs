@@ -99,6 +99,10 @@ public class MenuJobs
 		GameHost.Run("call AndroidSMSListener.onNotifySendSMS true");
 		Assert.Equal(500, Play.Gold);
 		Assert.Equal("Failed", PlayerPrefEncryption.GetString("0000000x31"));
+		// A pack dearer than the gold held gives no points.
+		p.Run("call Shops.buyPoint_two");
+		Assert.Equal(1000, PlayerPrefs.GetInt("000000x79"));
+		Assert.True(Play.Active("Menu/notEnoughtPopup"));
 	}
 
 	[Fact]
@@ -153,7 +157,10 @@ public class MenuJobs
 		PlayerPrefs.SetInt("0000000x34", 1500);
 		p.Run("frames 1", "call GUI_Menu.NextCarBtn", "call Shops.buyOnclick", "call Shops.confirmOk", "frames 1");
 		Assert.True(Play.Active("Missions/allNotifier"));
-		p.Run("call MissionsManager.openDailyMission", "call Missions/dailyMission/container/a/MissionUI.getRewardOnClick");
+		p.Run("call MissionsManager.openDailyMission");
+		Assert.True(Play.Active("Missions/dailyMission/container/a/getRewardBtn"));
+		Assert.False(Play.Active("Missions/dailyMission/container/a/notDone"));
+		p.Run("call Missions/dailyMission/container/a/MissionUI.getRewardOnClick");
 		Assert.Equal("50", Play.Text("SuccessPop/gold"));
 		Assert.Equal(50, Play.Gold);
 		Assert.Equal(100, PlayerPrefs.GetInt("000000x79"));
@@ -162,6 +169,10 @@ public class MenuJobs
 		Assert.Equal("Have 5 cars", Play.Text("Missions/dailyMission/mainContainer/a/missionTitle"));
 		Assert.Equal("2/5", Play.Text("Missions/dailyMission/mainContainer/a/progressLabel"));
 		Assert.Equal(550, Play.Gold);
+		// Back in the menu the owned cars count again; the paint mission counts paints beyond each car's first.
+		p.Run("scene 1", "frames 1", "call MissionsManager.openDailyMission", "call Missions/dailyMission/mainContainer/Main1/MissionUI.acceptOnClick");
+		Assert.Equal("2/5", Play.Text("Missions/dailyMission/mainContainer/Main0/progressLabel"));
+		Assert.Equal("0/2", Play.Text("Missions/dailyMission/mainContainer/Main1/progressLabel"));
 	}
 
 	[Fact]
@@ -171,6 +182,10 @@ public class MenuJobs
 		p.Run("open SettingWindow", "call SettingWindow.toggleLanguage", "frames 1");
 		Assert.Equal(0, PlayerPrefs.GetInt("0000000x33"));
 		Assert.Equal("CÀI ĐẶT", Play.Text("Lang/setting/title"));
+		// Effects off stays checked when the window opens again.
+		p.Run("call SettingWindow.toggleEFSound", "close SettingWindow", "open SettingWindow");
+		Assert.Equal("OFF", PlayerPrefEncryption.GetString("0000000x5"));
+		Assert.True(Play.Active("SettingWindow/checkBoxEf"));
 	}
 
 	[Fact]

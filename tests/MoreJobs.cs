@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -48,6 +50,25 @@ public class MoreJobs
 		Assert.InRange(Play.Gold, 50, 100);
 		Assert.Equal(Play.Gold.ToString(), Play.Text("VQWindow/goldGift/Label"));
 		Assert.Matches("^(10:00|9:5[0-9])$", Play.Text("BtnVQ/timerLabel"));
+	}
+
+	[Fact]
+	public void J11_TheCoolDownReadsTheSameAfterTheDeviceLanguageChanges()
+	{
+		CultureInfo before = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("vi-VN");
+			using Play p = Play.Menu(0);
+			p.Run("open VQWindow", "frames 1", "call VongQuay.spin", "wait 12", "call VongQuay.getItemOnclick", "close VQWindow");
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			p.Run("open VQWindow", "frames 1");
+			Assert.Matches("^(10:00|9:5[0-9])$", Play.Text("VQWindow/timerLabel"));
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = before;
+		}
 	}
 
 	[Fact]
@@ -147,6 +168,14 @@ public class MoreJobs
 		Assert.False(pictures.listCar[0].activeSelf);
 		Assert.True(pictures.listCar[1].activeSelf);
 		Assert.Contains("[log] success", p.Output);
+		// Of several cars sharing a paint, the first one enabled picks a colour, however often they came and went.
+		GameObject misc = Scenes.Find("Misc");
+		GameObject[] copies = { misc, UnityEngine.Object.Instantiate(misc), UnityEngine.Object.Instantiate(misc) };
+		foreach (GameObject g in copies) g.SetActive(false);
+		Material paint = misc.GetComponent<newColorRandom>().CarMaterial;
+		paint.SetColor("_Color", Color.black);
+		misc.SetActive(true);
+		Assert.NotEqual(Color.black, ((System.Collections.Generic.Dictionary<string, Color>)typeof(Material).GetField("colors", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(paint))["_Color"]);
 		p.Run("scene 3", "frames 1");
 		Assert.Same(kept, SoundManager.Instance);
 		Assert.Equal(4, Engine.AllObjects().Count(g => g.name == "prefab" && g.transform.parent == null));
@@ -175,6 +204,9 @@ public class MoreJobs
 		first.ACH2.DONE = 1;
 		first.ACH3.DONE = 500;
 		Assert.True(first.isDone());
+		LevelAchivement nearMisses = new LevelDataDefine().DEFAULTLEVELDATA()[15].ACH2;
+		nearMisses.DONE = 50;
+		Assert.False(nearMisses.isDone());
 	}
 }
 
@@ -244,7 +276,7 @@ public class Rules
 	public void TheWheelRefusesToSpinDuringItsCoolDown()
 	{
 		using Play p = Play.Menu(0);
-		PlayerPrefs.SetString("nextSpin", System.DateTime.Now.AddMinutes(5).ToString());
+		PlayerPrefs.SetString("nextSpin", DateTime.Now.AddMinutes(5).ToString(CultureInfo.InvariantCulture));
 		p.Run("open VQWindow", "call VongQuay.spin", "wait 12", "frames 1");
 		Assert.Equal(0, Play.Gold);
 		Assert.True(Play.Active("VQWindow/fade"));

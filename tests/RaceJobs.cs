@@ -36,19 +36,38 @@ public class RaceJobs
 			.OrderBy(g => g.transform.position.z).ToArray();
 	}
 
-	/// <summary>The lane a careful driver keeps: the one with the most room ahead, reached across free lanes.</summary>
+	/// <summary>
+	/// The lane a careful driver keeps: the one whose way there stays clear the longest, seeing
+	/// ahead that each car within 25 units may stand anywhere between its lane and the next.
+	/// </summary>
 	static Func<float> ClearLane()
 	{
 		float[] lanes = { -3.75f, -1.25f, 1.25f, 3.75f };
 		float target = 0;
+		float Toward(float from, float to, float step) => Math.Abs(to - from) <= step ? to : from + Math.Sign(to - from) * step;
 		return () =>
 		{
-			float cz = CarControl.PlayerCarControl.transform.position.z, cx = CarControl.PlayerCarControl.transform.position.x;
-			GameObject[] cars = Ahead("TrafficCar");
-			float Free(float x) => cars.Where(e => Math.Abs(e.transform.position.x - x) < 2.2f).Select(e => e.transform.position.z - cz).DefaultIfEmpty(999).Min();
-			if (Free(target) < 40)
-				target = lanes.Where(l => lanes.Where(m => (m - cx) * (m - l) <= 0).All(m => Free(m) > 10) && Free(cx) > 3)
-					.OrderByDescending(Free).DefaultIfEmpty(target).First();
+			CarControl p = CarControl.PlayerCarControl;
+			CarEnemyControl[] cars = Ahead("TrafficCar").Select(g => g.GetComponent<CarEnemyControl>()).ToArray();
+			float Clear(float lane)
+			{
+				float x = p.transform.position.x, z = p.transform.position.z, dt = 0.05f;
+				float[] ez = cars.Select(e => e.transform.position.z).ToArray();
+				for (float t = 0; t < 3; t += dt)
+				{
+					x = Toward(x, lane, 7 * dt);
+					z += p.speed / 2 * dt;
+					for (int i = 0; i < cars.Length; i++)
+					{
+						ez[i] += cars[i].speed / 3 * dt;
+						float from = cars[i].transform.position.x, to = ez[i] - z <= 25 ? cars[i].carPosX[cars[i].CheckLand] : from;
+						if (x > Math.Min(from, to) - 1.8f && x < Math.Max(from, to) + 1.8f && Math.Abs(ez[i] - z) < 3.3f) return t;
+					}
+				}
+				return 3;
+			}
+			float[] clear = lanes.Select(Clear).ToArray();
+			if (clear.Max() > Clear(target) + 0.1f) target = lanes[Array.IndexOf(clear, clear.Max())];
 			return target;
 		};
 	}
@@ -69,6 +88,17 @@ public class RaceJobs
 	}
 
 	[Fact]
+	public void J19_TheDialogMenuButtonFadesOutThenLoadsOnce()
+	{
+		using Play p = Play.Menu(0);
+		PlayerPrefs.SetString("000000x13", "classic");
+		p.Run("scene 2", "frames 1", "call MissionDialogManager.ClickBtnMenu");
+		Assert.Equal(2, Engine.CurrentScene);
+		p.Run("wait 1.1");
+		Assert.Equal(0, Engine.CurrentScene);
+	}
+
+	[Fact]
 	public void J20_DrivingThroughTrafficThatChangesLaneOnARoadThatKeepsComing()
 	{
 		using Play p = Race();
@@ -79,8 +109,8 @@ public class RaceJobs
 		p.Run("release", "wait 1");
 		Assert.True(car.speed < fast);
 		Assert.True(car.transform.position.z > 30);
-		// Traffic between two lanes is changing lane; a car that jumps forward was passed and placed ahead again.
-		bool changedLane = false, placedAhead = false;
+		// Traffic between two lanes is changing lane, only within 25 units of the player; a car that jumps forward was passed and placed ahead again.
+		bool changedLane = false, turnedFar = false, placedAhead = false;
 		Dictionary<CarEnemyControl, float> lastZ = new Dictionary<CarEnemyControl, float>();
 		Drive(ClearLane(), () =>
 		{
@@ -88,6 +118,7 @@ public class RaceJobs
 			{
 				Vector3 at = e.transform.position;
 				changedLane |= e.carPosX.All(x => Math.Abs(at.x - x) > 0.3f);
+				turnedFar |= at.z - car.transform.position.z > 25.5f && e.carPosX.All(x => Math.Abs(at.x - x) > 0.01f);
 				placedAhead |= lastZ.TryGetValue(e, out float z) && at.z - z > 50;
 				lastZ[e] = at.z;
 			}
@@ -95,6 +126,7 @@ public class RaceJobs
 		}, 20);
 		Assert.False(car.isDead);
 		Assert.True(changedLane);
+		Assert.False(turnedFar);
 		Assert.True(placedAhead);
 		List<GameObject> road = Play.Get<GenNextRoad>("Road").cacheRoad;
 		Assert.True(road[0].transform.position.z > 0);
@@ -125,10 +157,11 @@ public class RaceJobs
 		using Play p = Race(before: () =>
 		{
 			LevelData[] levels = new LevelDataDefine().DEFAULTLEVELDATA();
-			// The near-miss goal counts this run only; the km goal is met already.
+			// The near-miss and points goals count this run only.
 			levels[0].ACH1.CODE = "NEARMISSONE";
 			levels[0].ACH1.MUSTDONE = 1;
-			levels[0].ACH2.dONE = 1;
+			levels[0].ACH2.CODE = "POINTSONE";
+			levels[0].ACH2.MUSTDONE = 10;
 			PlayerPrefs.SetString("000000x78", JsonMapper.ToJson(levels));
 			PlayerPrefs.SetInt("000000x74", 3);
 			PlayerPrefs.SetInt("000000x79", 495);
@@ -140,6 +173,26 @@ public class RaceJobs
 		CarControl car = CarControl.PlayerCarControl;
 		Assert.Equal(car.nearmiss, Play.Get<LevelManager>("LevelManager").LEVELDATA[0].ACH1.DONE);
 		Assert.Equal(3 + car.nearmiss, PlayerPrefs.GetInt("000000x74"));
+		Assert.Equal(car.score, Play.Get<LevelManager>("LevelManager").LEVELDATA[0].ACH2.DONE);
+	}
+
+	[Fact]
+	public void J22_TheLastLevelStaysTheCurrentOneOnceDone()
+	{
+		using Play p = Race(before: () =>
+		{
+			LevelData[] levels = new LevelDataDefine().DEFAULTLEVELDATA();
+			foreach (LevelAchivement goal in new[] { levels[24].ACH1, levels[24].ACH2, levels[24].ACH3 })
+			{
+				goal.CODE = "HAVECAR";
+				goal.MUSTDONE = 1;
+			}
+			PlayerPrefs.SetString("000000x78", JsonMapper.ToJson(levels));
+			PlayerPrefs.SetInt("000000x82", 24);
+		});
+		p.Run("press", "wait 30", "call GameOverManager.ClickBtnMenu", "wait 1.1");
+		Assert.Equal(24, PlayerPrefs.GetInt("000000x82"));
+		Assert.Equal("LEVEL 25", Play.Text("Menu/levelLabel"));
 	}
 
 	[Fact]
@@ -151,6 +204,8 @@ public class RaceJobs
 		Assert.Equal(1f, Play.Get<UIScrollBar>("MissionManager/progressBar").value, 1);
 		Assert.Equal(2, PlayerPrefs.GetInt("MAXMISSION"));
 		p.Run("call MissionManager.GetReward");
+		// The part goes to the car the dialog shows; parts are kept by car id, sprites are named from 1.
+		Assert.Equal(1, PlayerPrefs.GetInt("CARPART" + (int.Parse(Play.Get<UISprite>("RewardDialog/mainCar").spriteName) - 1)));
 		Assert.False(Play.Active("RewardDialog"));
 		Assert.True(Play.Active("GameOver"));
 	}
@@ -173,7 +228,12 @@ public class RaceJobs
 	[Fact]
 	public void J24_CrashShowsGameOverPaysTheCoinsAndRanksTheScore()
 	{
-		using Play p = Race(before: () => PlayerPrefs.SetString(Define.HIGH_SCORE, "{\"1\":[\"1st\",100],\"2\":[\"2nd\",5]}"));
+		using Play p = Race(before: () =>
+		{
+			PlayerPrefs.SetString(Define.HIGH_SCORE, "{\"1\":[\"1st\",100],\"2\":[\"2nd\",5]}");
+			PlayerPrefs.SetInt("000000x69", 7);
+			PlayerPrefs.SetInt("000000x72", 3);
+		});
 		p.Run("press", "wait 30");
 		GameManager gm = Play.Get<GameManager>("GameManager");
 		CarControl car = Play.Get<CarControl>("Player");
@@ -182,6 +242,7 @@ public class RaceJobs
 		Assert.Equal(car.score.ToString(), Play.Text("GameOver/YourScore"));
 		Assert.True(car.coin > 0);
 		Assert.Equal(car.coin, Play.Gold);
+		Assert.Equal(7 + car.numberPassingCar, PlayerPrefs.GetInt("000000x69"));
 		// The score takes its place in the saved table, best first.
 		JSONObject table = new JSONObject(PlayerPrefs.GetString(Define.HIGH_SCORE));
 		Assert.Equal(new[] { Math.Max(car.score, 100), Math.Min(car.score, 100), 5 }, table.list.Select(r => (int)r[1].n));
