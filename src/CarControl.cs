@@ -143,7 +143,7 @@ public class CarControl : MonoBehaviour {
 
         // The nitro effect is picked with the same carId as the car model, so nitroList needs an
         // entry at every index carList has.
-        NitroGO = (GameObject)Instantiate(nitroList[carId], transform, false);
+        NitroGO = Instantiate(nitroList[carId], transform, false);
 
         anim = GetComponentInChildren<Animator>();
 
@@ -169,7 +169,7 @@ public class CarControl : MonoBehaviour {
         if (life != 0)
         {
             carId = PlayerPrefs.GetInt("PLAYCAR");
-            GameObject instanceCar = (GameObject)Instantiate(carList[carId]);
+            GameObject instanceCar = Instantiate(carList[carId]);
             // Keeps the prefab's own offset, which would otherwise be treated as an offset from
             // this car.
             Vector3 transformPosition = instanceCar.transform.localPosition;
@@ -181,10 +181,10 @@ public class CarControl : MonoBehaviour {
         maxNitroSpeed   = maxSpeed;
         // Seconds between each 1-unit slowdown: a brake of 2 gives 0.1 s per unit, so a higher
         // brake slows the car faster. A brake of 0 divides by zero.
-        timeSpeedDownFactor = (float)0.2 / CarListData.CAR_LIST.carList[carId].brake;
+        timeSpeedDownFactor = 0.2f / CarListData.CAR_LIST.carList[carId].brake;
         // Seconds between each 1-unit gain: inCreaseSpeed 3 gives 0.02 s per unit, so at 60 fps
         // the car gains about one unit every frame.
-        timeSpeedUpFactor = (float)0.06f / CarListData.CAR_LIST.carList[carId].inCreaseSpeed;
+        timeSpeedUpFactor = 0.06f / CarListData.CAR_LIST.carList[carId].inCreaseSpeed;
         turnFactor = CarListData.CAR_LIST.carList[carId].turnFactor;
     }
 
@@ -597,7 +597,7 @@ public class CarControl : MonoBehaviour {
 
         // Bar fill: with a min of 60, a max of 100 and a speed of 80 it is 0.5. This needs
         // maxSpeed greater than minSpeed.
-        speedBar.value = (float)(speed - minSpeed) / (float)(maxSpeed - minSpeed);
+        speedBar.value = (speed - minSpeed) / (maxSpeed - minSpeed);
     }
 
     void CheckDistanceAndScore()

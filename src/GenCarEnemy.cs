@@ -24,7 +24,7 @@ public class GenCarEnemy : MonoBehaviour {
     void Start () {
 		cars = new CarEnemyControl[poolSize];
 		for (int i = 0; i < poolSize; i++) {
-			GameObject car = (GameObject)Instantiate(carPrefabs[i % carPrefabs.Length]);
+			GameObject car = Instantiate(carPrefabs[i % carPrefabs.Length]);
 			car.SetActive(false);
 			car.transform.SetParent(transform);
 			cars[i] = car.GetComponent<CarEnemyControl>();

@@ -24,7 +24,7 @@ public class ObjectCache
 
 	private GameObject createObject(int i)
 	{
-		GameObject obj = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		GameObject obj = UnityEngine.Object.Instantiate(prefab);
 		obj.SetActive(false);
 		obj.name = prefab.name + i;
 		return obj;
@@ -36,7 +36,6 @@ public class ObjectCache
 	/// </summary>
 	public GameObject GetNextObjectInCache()
 	{
-		GameObject obj = null;
 		for (int i = 0; i < cacheSize; i++)
 		{
 			int index = (cacheIndex + i) % cacheSize;
@@ -50,7 +49,7 @@ public class ObjectCache
 				break;
 			}
 		}
-		obj = objects[cacheIndex];
+		GameObject obj = objects[cacheIndex];
 		cacheIndex = (cacheIndex + 1) % cacheSize;
 		return obj;
 	}

@@ -79,7 +79,7 @@ public class Spawner : MonoBehaviour
 			Debug.LogError("No such cached object (" + prefab + ") assigned in Spawner");
 			#endif
 			
-			return (GameObject)GameObject.Instantiate(prefab, position, rotation);
+			return GameObject.Instantiate(prefab, position, rotation);
 		}
 		
 		GameObject instance = cache.GetNextObjectInCache();

@@ -291,7 +291,7 @@ public class VongQuay : MonoBehaviour {
 		
 		
 		if (casNumber < 5) {
-			resultRS = (((int)(casNumber + 1)) * 60);
+			resultRS = (casNumber + 1) * 60;
 			
 		}else{
 			resultRS = (359);

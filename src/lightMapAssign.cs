@@ -19,7 +19,7 @@ public class lightMapAssign : MonoBehaviour {
 		// pieces, copies sit at z = 50, 100, 150, 200.
 		for(int i = 1; i < tunnelPieces; i++)
 		{
-			GameObject c = (GameObject)Instantiate(prefab, new Vector3(i*offset.x, i*offset.y, i*offset.z), Quaternion.identity);
+			GameObject c = Instantiate(prefab, new Vector3(i*offset.x, i*offset.y, i*offset.z), Quaternion.identity);
 			Renderer cr = c.GetComponent<Renderer>();
 			cr.lightmapIndex = l;
 			cr.lightmapScaleOffset = o;

@@ -25,13 +25,13 @@ namespace UnityEngine
 		public override string ToString() { return name; }
 
 		public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null, null); }
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
+		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
 		{
-			return Cloner.Clone(original, parent, null, null);
+			return (T)Cloner.Clone(original, parent, null, null);
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return Cloner.Clone(original, null, position, rotation);
+			return (T)Cloner.Clone(original, null, position, rotation);
 		}
 		public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, null, null); }
 
