@@ -245,7 +245,7 @@ public class CarManager : MonoBehaviour
 				GameObject.Find ("SoundButton").GetComponent<SoundButton> ().SoundClickButton ();
 				// Coins default to 5000 when the key has never been written; ClickYesPU reads with
 				// the same default so both see one balance.
-				int coins = PlayerPrefEncryption.GetInt ("0000000x1", 5000);
+				int coins = PlayerPrefEncryption.GetInt ("0000000x1", Define.DEFAULT_COIN);
 				int price = CarListData.CAR_LIST.carList [id_car].price;
 				// With enough coins the confirm popup opens; otherwise the other popup opens. The
 				// 3D camera is hidden in both cases, presumably so the popup shows above the car
@@ -270,7 +270,7 @@ public class CarManager : MonoBehaviour
 		_SoundSuccess.SoundSuccess();
 				// Coins are charged before the switch runs, so case 2 (index 1) still costs its
 				// price.
-				int coins = PlayerPrefEncryption.GetInt ("0000000x1", 5000);
+				int coins = PlayerPrefEncryption.GetInt ("0000000x1", Define.DEFAULT_COIN);
 				int price = CarListData.CAR_LIST.carList [id_car].price;
 				coins = coins - price;
 				PlayerPrefEncryption.SetInt ("0000000x1", coins);

@@ -149,7 +149,7 @@ public class ItemManager : MonoBehaviour {
 		_SoundButton.SoundClickButton ();
 		// Coins default to 5000 when nothing is saved, the same default every other read of this
 		// key uses.
-		int coins =  PlayerPrefEncryption.GetInt("0000000x1", 5000);
+		int coins =  PlayerPrefEncryption.GetInt("0000000x1", Define.DEFAULT_COIN);
 		if(coins >= priceGasItem) {
 			clickBuyGas = true;
 			clickBuyLamp = false;
@@ -167,7 +167,7 @@ public class ItemManager : MonoBehaviour {
 	/// </summary>
 	private void OnClickBtnLamp() {
 		_SoundButton.SoundClickButton ();
-		int coins =  PlayerPrefEncryption.GetInt("0000000x1", 5000);
+		int coins =  PlayerPrefEncryption.GetInt("0000000x1", Define.DEFAULT_COIN);
 		if(coins >= priceLampItem) {
 			clickBuyLamp = true;
 			clickBuyGas = false;
@@ -184,7 +184,7 @@ public class ItemManager : MonoBehaviour {
 	/// </summary>
 	private void OnClickBtnBuyRepair() {
 		_SoundButton.SoundClickButton ();
-		int coins =  PlayerPrefEncryption.GetInt("0000000x1", 5000);
+		int coins =  PlayerPrefEncryption.GetInt("0000000x1", Define.DEFAULT_COIN);
 		if(coins >= priceRepairItem) {
 			clickBuyRepair = true;
 			clickBuyLamp = false;
@@ -202,7 +202,7 @@ public class ItemManager : MonoBehaviour {
 	private void ResultBuyLamp() {
 		// Coins are read again here rather than taken from the click handler, so the balance is
 		// the current saved value at confirm time.
-		int coins =  PlayerPrefEncryption.GetInt("0000000x1", 5000);
+		int coins =  PlayerPrefEncryption.GetInt("0000000x1", Define.DEFAULT_COIN);
 		int numberLamp = PlayerPrefEncryption.GetInt("0000000x4", 0);
 
 		_SoundSuccess.SoundSuccess ();
@@ -221,7 +221,7 @@ public class ItemManager : MonoBehaviour {
 	/// </summary>
 	private void ResultBuyRepair() {
 		
-		int coins =  PlayerPrefEncryption.GetInt("0000000x1", 5000);
+		int coins =  PlayerPrefEncryption.GetInt("0000000x1", Define.DEFAULT_COIN);
 		int numberRepair = PlayerPrefEncryption.GetInt("0000000x3", 0);
 
 		_SoundSuccess.SoundSuccess ();
@@ -238,7 +238,7 @@ public class ItemManager : MonoBehaviour {
 	/// </summary>
 	private void ResultBuyGas() {
 		
-		int coins =  PlayerPrefEncryption.GetInt("0000000x1", 5000);
+		int coins =  PlayerPrefEncryption.GetInt("0000000x1", Define.DEFAULT_COIN);
 		int numberGas = PlayerPrefEncryption.GetInt("0000000x2", 0);
 
 		_SoundSuccess.SoundSuccess ();

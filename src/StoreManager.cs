@@ -54,7 +54,7 @@ public class StoreManager : MonoBehaviour {
 	void Update () {
 		// Read every frame so the coin count shows purchases made elsewhere; the default 5000
 		// matches ItemManager.
-		_CoinNumber.text = PlayerPrefEncryption.GetInt ("0000000x1", 5000).ToString ();
+		_CoinNumber.text = PlayerPrefEncryption.GetInt ("0000000x1", Define.DEFAULT_COIN).ToString ();
 	}
 
 	/// <summary>
