@@ -4,7 +4,7 @@ using Xunit;
 public class MenuJobs
 {
 	[Fact]
-	public void J1_LoadingLoadsMapsAndCarsThenOpensTheMenu()
+	public void LoadingLoadsMapsAndCarsThenOpensTheMenu()
 	{
 		using Play p = new Play(0);
 		p.Run("wait 1");
@@ -15,7 +15,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J3_FirstRunSetsDefaultsAndShowsMissionOne()
+	public void FirstRunSetsDefaultsAndShowsMissionOne()
 	{
 		using Play p = new Play(1);
 		p.Run("frames 2");
@@ -29,7 +29,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J4_NextCarShowsThatCarAndItsPriceAndTheSlidersFollow()
+	public void NextCarShowsThatCarAndItsPriceAndTheSlidersFollow()
 	{
 		using Play p = Play.Menu();
 		p.Run("call GUI_Menu.NextCarBtn", "frames 120");
@@ -42,7 +42,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J5_UpgradeSpeedTakes300GoldShowsOldAndNewAndStopsAtTheCap()
+	public void UpgradeSpeedTakes300GoldShowsOldAndNewAndStopsAtTheCap()
 	{
 		using Play p = Play.Menu(1300);
 		p.Run("call GUI_Menu.UpdateSpeed", "frames 1");
@@ -59,7 +59,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J5_UpgradeWithoutGoldOpensNotEnoughGold()
+	public void UpgradeWithoutGoldOpensNotEnoughGold()
 	{
 		using Play p = Play.Menu(100);
 		p.Run("call GUI_Menu.UpdatePower");
@@ -68,7 +68,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J6_BuyingACarTakesItsPriceAndOwnsIt()
+	public void BuyingACarTakesItsPriceAndOwnsIt()
 	{
 		using Play p = Play.Menu(2000);
 		p.Run("call GUI_Menu.NextCarBtn", "call Shops.buyOnclick", "call Shops.confirmOk");
@@ -79,7 +79,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J6_BuyingWithTooLittleGoldOpensTheNotEnoughPopup()
+	public void BuyingWithTooLittleGoldOpensTheNotEnoughPopup()
 	{
 		using Play p = Play.Menu(100);
 		p.Run("call GUI_Menu.NextCarBtn", "call Shops.confirmOk");
@@ -88,7 +88,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J7_PointPacksTradeGoldAndStorePacksStayUnpaid()
+	public void PointPacksTradeGoldAndStorePacksStayUnpaid()
 	{
 		using Play p = Play.Menu(1000);
 		p.Run("call Shops.buyPoint_one", "call Shops.buyItemIAP_one", "call Shops.buyItemIAP_six");
@@ -106,7 +106,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J8_FreeModeThenPlayLoadsTheRace()
+	public void FreeModeThenPlayLoadsTheRace()
 	{
 		using Play p = Play.Menu();
 		p.Run("call GUI_Menu.BikeBtn", "call GUI_Menu.NextToModeBtn", "call GUI_Menu.FreeModeChooseBtn", "frames 1");
@@ -120,7 +120,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J8_ALockedMissionFadesPlay()
+	public void ALockedMissionFadesPlay()
 	{
 		using Play p = Play.Menu();
 		p.Run("call GUI_Menu.ChoosePointLevel Menu/5");
@@ -131,7 +131,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J9_ClosingAWindowPlaysTheTweenBackThenHides()
+	public void ClosingAWindowPlaysTheTweenBackThenHides()
 	{
 		using Play p = Play.Menu();
 		p.Run("call GUI_Menu.ShowSettingWindow", "call GUI_Menu.CloseSettingWindow", "frames 2");
@@ -141,7 +141,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J12_SpecialOfferAdGives500GoldOnce()
+	public void SpecialOfferAdGives500GoldOnce()
 	{
 		using Play p = Play.Menu(0);
 		p.Run("open SpecialOffer", "call SpecialOffer.sure", "frames 3");
@@ -151,7 +151,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J13_ADoneMissionPaysThenSlidesOutOrOnToItsNextStage()
+	public void ADoneMissionPaysThenSlidesOutOrOnToItsNextStage()
 	{
 		using Play p = new Play(1, _ => { PlayerPrefs.SetInt("0000000x33", 1); PlayerPrefs.SetInt("FINISHTUT", 1); PlayerPrefs.SetString("CARHAVE", "0,"); });
 		PlayerPrefs.SetInt("0000000x34", 1500);
@@ -176,7 +176,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J16_ToggleLanguageRelabelsFromLang()
+	public void ToggleLanguageRelabelsFromLang()
 	{
 		using Play p = Play.Menu();
 		p.Run("open SettingWindow", "call SettingWindow.toggleLanguage", "frames 1");
@@ -189,7 +189,7 @@ public class MenuJobs
 	}
 
 	[Fact]
-	public void J18_KeyRDeletesAllSavedValues()
+	public void KeyRDeletesAllSavedValues()
 	{
 		using Play p = Play.Menu();
 		p.Run("key R");

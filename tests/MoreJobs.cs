@@ -9,7 +9,7 @@ using Xunit;
 public class MoreJobs
 {
 	[Fact]
-	public void J2_PushThenGetRestoresTheSavedGoldAndPaints()
+	public void PushThenGetRestoresTheSavedGoldAndPaints()
 	{
 		using SyncServer server = new SyncServer();
 		server.UseAsProxy();
@@ -27,7 +27,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J10_DailyGiftOfferedOnceADayAndAnAdDoublesIt()
+	public void DailyGiftOfferedOnceADayAndAnAdDoublesIt()
 	{
 		using Play p = Play.Menu(0);
 		GUI_Menu.getedDG = false;
@@ -42,7 +42,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J11_WheelSpinPaysAndStartsTheTenMinuteCoolDown()
+	public void WheelSpinPaysAndStartsTheTenMinuteCoolDown()
 	{
 		using Play p = Play.Menu(0);
 		p.Run("open VQWindow", "frames 1", "call VongQuay.spin", "wait 12", "call VongQuay.getItemOnclick", "wait 1.1");
@@ -53,7 +53,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J11_TheCoolDownReadsTheSameAfterTheDeviceLanguageChanges()
+	public void TheCoolDownReadsTheSameAfterTheDeviceLanguageChanges()
 	{
 		CultureInfo before = CultureInfo.CurrentCulture;
 		try
@@ -72,7 +72,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J14_LevelUpRewardPaysOnce()
+	public void LevelUpRewardPaysOnce()
 	{
 		using Play p = Play.Menu(0);
 		p.Run("open LevelUpPopup", "call LevelUpPopup.getReward");
@@ -81,7 +81,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J15_PartsSellFor30EachAndEnoughGetTheCar()
+	public void PartsSellFor30EachAndEnoughGetTheCar()
 	{
 		using Play p = Play.Menu(0);
 		PlayerPrefs.SetInt("CARPART0", 12);
@@ -100,7 +100,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J17_SkippingTheTutorialGivesCarAndPaintZero()
+	public void SkippingTheTutorialGivesCarAndPaintZero()
 	{
 		using Play p = new Play(1);
 		p.Run("call NewTutorial.skip");
@@ -113,7 +113,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J17_TheWalkthroughEndsWithTheBarBackAndTheOffer()
+	public void TheWalkthroughEndsWithTheBarBackAndTheOffer()
 	{
 		using Play p = new Play(1, _ => PlayerPrefs.SetInt("0000000x33", 1));
 		Assert.False(Play.Get<BoxCollider>("BotBar/buttons0").enabled);
@@ -133,7 +133,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J30_SmsPaymentAnswersUnpaid()
+	public void SmsPaymentAnswersUnpaid()
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 2", "frames 1", "open SMSConfirm", "call SMSConfirm.YesBtnClick");
@@ -142,7 +142,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J35_SoundsPlaySilentWhenEffectsAreOff()
+	public void SoundsPlaySilentWhenEffectsAreOff()
 	{
 		using Play p = Play.Menu();
 		AudioSource sounds = Play.Get<AudioSource>("Sounds");
@@ -159,7 +159,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J36_SmallComponentsDoTheirPart()
+	public void SmallComponentsDoTheirPart()
 	{
 		using Play p = Play.Menu();
 		SoundManager kept = SoundManager.Instance;
@@ -184,7 +184,7 @@ public class MoreJobs
 	}
 
 	[Fact]
-	public void J37_PublicCallsAnswerFromTheirData()
+	public void PublicCallsAnswerFromTheirData()
 	{
 		using Play p = new Play(1);
 		Assert.Equal("Magnetic", new DataCupManager().GetCupData(11).name);

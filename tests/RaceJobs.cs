@@ -73,7 +73,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J19_PlayButtonWaitsThenPlays()
+	public void PlayButtonWaitsThenPlays()
 	{
 		using Play p = Play.Menu(0);
 		PlayerPrefs.SetString("000000x13", "classic");
@@ -88,7 +88,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J19_TheDialogMenuButtonFadesOutThenLoadsOnce()
+	public void TheDialogMenuButtonFadesOutThenLoadsOnce()
 	{
 		using Play p = Play.Menu(0);
 		PlayerPrefs.SetString("000000x13", "classic");
@@ -99,7 +99,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J20_DrivingThroughTrafficThatChangesLaneOnARoadThatKeepsComing()
+	public void DrivingThroughTrafficThatChangesLaneOnARoadThatKeepsComing()
 	{
 		using Play p = Race();
 		CarControl car = Play.Get<CarControl>("Player");
@@ -135,7 +135,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J21_TheNitroPickUpReadiesTheButtonForEightSecondsThroughTraffic()
+	public void TheNitroPickUpReadiesTheButtonForEightSecondsThroughTraffic()
 	{
 		using Play p = Race();
 		CarControl car = CarControl.PlayerCarControl;
@@ -152,7 +152,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J22_GoalsPushedInTheRaceLevelUpAtGameOver()
+	public void GoalsPushedInTheRaceLevelUpAtGameOver()
 	{
 		using Play p = Race(before: () =>
 		{
@@ -177,7 +177,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J22_TheLastLevelStaysTheCurrentOneOnceDone()
+	public void TheLastLevelStaysTheCurrentOneOnceDone()
 	{
 		using Play p = Race(before: () =>
 		{
@@ -196,7 +196,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J23_MissionOneDoneOpensTheRewardThenGameOver()
+	public void MissionOneDoneOpensTheRewardThenGameOver()
 	{
 		using Play p = Race("mission");
 		Drive(ClearLane(), () => Play.Get<GameManager>("GameManager").gameState != GameState.PLAY, 40);
@@ -211,7 +211,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J23_ATimedMissionEndsTheRunWhenTimeIsUp()
+	public void ATimedMissionEndsTheRunWhenTimeIsUp()
 	{
 		using Play p = Race("mission", 2);
 		GameManager gm = Play.Get<GameManager>("GameManager");
@@ -226,7 +226,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J24_CrashShowsGameOverPaysTheCoinsAndRanksTheScore()
+	public void CrashShowsGameOverPaysTheCoinsAndRanksTheScore()
 	{
 		using Play p = Race(before: () =>
 		{
@@ -253,7 +253,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J24_GameOverButtons()
+	public void GameOverButtons()
 	{
 		using Play p = Race();
 		p.Run("press", "wait 30");
@@ -270,7 +270,7 @@ public class RaceJobs
 	}
 
 	[Fact]
-	public void J25_PauseStopsTimeAndResumeGoesOn()
+	public void PauseStopsTimeAndResumeGoesOn()
 	{
 		using Play p = Race();
 		p.Run("call GamePlay2DManager.OnClickPause");

@@ -4,7 +4,7 @@ using Xunit;
 public class StoreJobs
 {
 	[Fact]
-	public void J27_GarageBuyTakesThePriceAndMarksTheCarOwned()
+	public void GarageBuyTakesThePriceAndMarksTheCarOwned()
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 2", "call CarManager.OnClickBtnNext", "call CarManager.OnClickBtnNext", "call CarManager.OnClickBtnBuy");
@@ -16,7 +16,7 @@ public class StoreJobs
 	}
 
 	[Fact]
-	public void J33_AchievementsListHas17Rows()
+	public void AchievementsListHas17Rows()
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 1", "open Cups", "frames 1");
@@ -25,7 +25,7 @@ public class StoreJobs
 	}
 
 	[Fact]
-	public void J26_StoreTabsCoinLabelAndShop()
+	public void StoreTabsCoinLabelAndShop()
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 1", "call StoreManager.ClickBtnItem");
@@ -43,7 +43,7 @@ public class StoreJobs
 	}
 
 	[Fact]
-	public void J28_ItemsCost500AndTooFewCoinsAskToBuyMore()
+	public void ItemsCost500AndTooFewCoinsAskToBuyMore()
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 1", "call StoreManager.ClickBtnItem", "call ItemManager.OnClickBtnLamp");
@@ -58,7 +58,7 @@ public class StoreJobs
 	}
 
 	[Fact]
-	public void J29_GameModeSavesTheModeAndLoadsTheMenu()
+	public void GameModeSavesTheModeAndLoadsTheMenu()
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 1", "open GameMode", "call GameModeManager.OnClickModeClassic", "frames 1");
@@ -67,7 +67,7 @@ public class StoreJobs
 	}
 
 	[Fact]
-	public void J31_OptionsTurnSoundOffAndDefaultsBackOn()
+	public void OptionsTurnSoundOffAndDefaultsBackOn()
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 1", "open Option", "call OptionManager.OnClickBtnSound");
@@ -82,7 +82,7 @@ public class StoreJobs
 	}
 
 	[Fact]
-	public void J32_RankingRowsComeFromTheSavedTable()
+	public void RankingRowsComeFromTheSavedTable()
 	{
 		using Play p = Play.Menu();
 		PlayerPrefs.SetString(Define.HIGH_SCORE, "{\"1\":[\"1st\",900],\"2\":[\"2nd\",40]}");
@@ -93,7 +93,7 @@ public class StoreJobs
 	}
 
 	[Fact]
-	public void J34_RepairPopupYesOpensTheShopNoCloses()
+	public void RepairPopupYesOpensTheShopNoCloses()
 	{
 		using Play p = Play.Menu();
 		p.Run("scene 3", "frames 1", "open PopUpRepair", "call PopUpConFirmRepair.OnClickBtnYes");
